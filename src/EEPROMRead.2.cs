@@ -1,0 +1,904 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using MyDataGridView;
+using System.IO;
+
+namespace I2C_Adapter_V1.x
+{
+    public partial class EEPROMRead : Form
+    {
+        #region Device Status Code
+        public enum EEPROMstate
+        {
+            Stop = 0,
+            Read = 1,
+            RefillBuffend = 2,
+            Program = 3,
+            VerifyWrite = 4
+        } ;
+        #endregion
+
+        #region Event Handlers -  Button Event Handlers
+        private void preFillbutton_Click(object sender, EventArgs e)
+        {
+            clearMarkedCells();
+            preFillBuffer2(fillValueTextBox.Text);
+        }
+
+        private void programButton_Click(object sender, EventArgs e)
+        {
+            clearMarkedCells();
+            if (pageWriteCnt == 0)
+            {
+                MessageBox.Show("No programming driver available for this device!");
+                return;
+            }
+
+            programDeviceFlag = false;
+            programmingWarningForm confirmProg = new programmingWarningForm();
+            confirmProg.ShowDialog();
+            if (!programDeviceFlag)
+                return;
+
+            saveSettingsMethod();
+            // Set bottons and text box
+            preFillbutton.Enabled = false;
+            fileToolStripItems_Disabled();
+            verifyButton.Enabled = false;
+            runButton.Enabled = false;
+            programButton.Enabled = false;
+            stopButton.Enabled = true;
+            manufactureComboBox.Enabled = false;
+            EEPROMcomboBox.Enabled = false;
+            cS0_UpDown.Enabled = false;
+            cS1_UpDown.Enabled = false;
+            cS2_UpDown.Enabled = false;
+            statusTextBox.Text = "Programming Device";
+            statusProgressBar.Value = 0;
+            
+            // program the device
+            i2CDeviceAddressMethod();
+            i2cProgAddress = 0;
+            i2cProgAddressPointer = 0;
+            EEPROMCurrentState = EEPROMstate.Program;
+            eEPROMStopTimer = false;
+            eEPROMReadTimer.Enabled = true;
+            eEPROMReadTimer.Start();
+        }
+        
+        private void stopButton_Click(object sender, EventArgs e)
+        {
+            statusTextBox.Text = "Stopped!";
+            EEPROMCurrentState = EEPROMstate.Stop;
+        }
+
+        private void verifyButton_Click(object sender, EventArgs e)
+        {
+            clearMarkedCells();
+            saveSettingsMethod();
+            // Set bottons and text box
+            preFillbutton.Enabled = false;
+            fileToolStripItems_Disabled();
+            verifyButton.Enabled = false;
+            runButton.Enabled = false;
+            programButton.Enabled = false;
+            stopButton.Enabled = true;
+            manufactureComboBox.Enabled = false;
+            EEPROMcomboBox.Enabled = false;
+            cS0_UpDown.Enabled = false;
+            cS1_UpDown.Enabled = false;
+            cS2_UpDown.Enabled = false;
+            statusTextBox.Text = "Verifying EEPROM";
+            statusProgressBar.Value = 0;
+            EEPROMCurrentState = EEPROMstate.VerifyWrite;
+            i2CDeviceAddressMethod();
+            eEPROMStopTimer = false;
+            bufferRowWritePosition = 0;
+            verificationErrorByteCNT = 0;
+            eEPROMReadTimer.Enabled = true;
+            eEPROMReadTimer.Start();
+        }
+        #endregion
+
+
+        private void clearMarkedCells()
+        {
+            if (verificationErrorByteCNT == 0)
+                return;
+           
+            int rowCnt = rowCountSet;
+            for (int i = 0; i < rowCnt; i++)
+                for (int j = 0; j < 16; j++)
+                    if (dataGridView1.Rows[i].Cells[j].Style.BackColor != Color.White)
+                    {
+                        dataGridView1.Rows[i].Cells[j].Style.BackColor = Color.White;
+                        dataGridView1.Rows[i].Cells[j].Style.ForeColor = Color.Black;
+
+                        dataGridView1.Rows[i].Cells[j + 17].Style.BackColor = Color.White;
+                        dataGridView1.Rows[i].Cells[j + 17].Style.ForeColor = Color.Black;
+                    }
+            verificationErrorByteCNT = 0;
+        }
+
+        #region  Menu Methods
+        // File menu
+        #region "*.txt"
+        private void saveDataAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            System.IO.Stream myStream;
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            createEEPROMDataTextFile();
+            saveFileDialog1.Filter = "txt files (*.txt)|*.txt";
+            saveFileDialog1.FilterIndex = 1;
+            saveFileDialog1.RestoreDirectory = true;
+
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                if ((myStream = saveFileDialog1.OpenFile()) != null)
+                {
+                    StreamWriter sw = new StreamWriter(myStream);
+                    string str1 = saveString;
+                    sw.Write(str1);
+                    sw.Close();
+                }
+            }
+        }
+        #endregion
+
+        #region  Check for valid data input in textboxes
+
+        // deviceCodeTextBox and associated methods
+        #region  deviceCodeTextBox Validatation
+        private bool convertDataByte(string str1)
+        {
+            try
+            {
+                deviceCodeInt = Convert.ToUInt32(str1, 16);
+                return false;
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Error: Non-hexidecimal value entered");
+                return true;
+            }
+
+        }
+
+        private void deviceCodeTextBox_Validating(object sender, CancelEventArgs e)
+        {
+            if (deviceCodeTextBox.Text == "")
+                return;
+            if (convertDataByte(deviceCodeTextBox.Text))
+                e.Cancel = true;
+            else
+            {
+                e.Cancel = false;
+                deviceCodeTextBox.Text = String.Format("{0:X1}", deviceCodeInt);
+            }
+        }
+        #endregion
+
+
+        // Edit Menu
+        private void fillValueTextBox_Validating(object sender, CancelEventArgs e)
+        {
+            if (convertDataByte(fillValueTextBox.Text))
+                e.Cancel = true;
+            else
+            {
+                e.Cancel = false;
+                fillValueTextBox.Text = String.Format("{0:x2}", deviceCodeInt);
+            }
+        }
+        #endregion
+
+        #region "File"  and "Open"
+        private void fileToolStripItems_Enabled()
+        {
+            openTollStripMenuItem.Enabled = true;
+            toolStripItem_.Enabled = true;
+            saveDataAsToolStripMenuItem.Enabled = true;
+        }
+
+        private void fileToolStripItems_Disabled()
+        {
+            openTollStripMenuItem.Enabled = false;
+            toolStripItem_.Enabled = false;
+            saveDataAsToolStripMenuItem.Enabled = false;
+        }
+
+        #region  binary file method
+        //  Binary File Read --------------------------------------------
+        private void toolStripMenuItem_BinaryFileRead_Click(object sender, EventArgs e)
+        {
+
+            openFileDialog1.Filter = "Binary files (*.bin)|*.bin|All files (*.*)|*.*";
+            openFileDialog1.FilterIndex = 1;
+            DialogResult result = openFileDialog1.ShowDialog();
+            if (!result.Equals(DialogResult.OK))
+                return;
+
+            System.IO.Stream myStream;
+            myStream = openFileDialog1.OpenFile();
+            Boolean UnexpectedEndOfFile = true;
+            byte[] Buffer4K = new byte[131072];
+            int NUM;
+            using (MemoryStream MS = new MemoryStream())
+            {
+                while (UnexpectedEndOfFile)
+                {
+                    NUM = myStream.Read(Buffer4K, 0, Buffer4K.Length);
+                    if (NUM > 0)
+                        MS.Write(Buffer4K, 0, NUM);
+                    else
+                    {
+                        UnexpectedEndOfFile = false;
+                        Buffer4K = MS.ToArray();
+                    }
+                }
+            }
+            string filebuffer;
+            System.Text.ASCIIEncoding asen = new System.Text.ASCIIEncoding();
+            filebuffer = asen.GetString(Buffer4K);
+
+            StringBuilder outStrBuilder = new StringBuilder();
+            string outstring1 = "";
+
+            foreach (char t in filebuffer)
+            {
+                int x = t;
+                outstring1 = String.Format("{0:x2}", (uint)Convert.ToInt16(x.ToString()));
+                outStrBuilder.Append(outstring1);
+            }
+            outstring1 = outStrBuilder.ToString();
+            outstring1 = convertBinToHexStr(Buffer4K);
+
+            if ((filebuffer.Length) > rowCountSet * 16)
+            {
+                MessageBox.Show("Error!!\r\nFile Size > Device Memory Size.\r\nBuffer will not be loaded.");
+                return;
+            }
+            else if (filebuffer.Length < (rowCountSet * 16))
+            {
+                MessageBox.Show("Error!!\r\nFile Size < Device Memory Size.\r\nBuffer will not be loaded.");
+                return;
+            }
+
+            refillBuffer(outstring1);
+        }
+
+        private string convertBinToHexStr(byte[] buffer)
+        {
+            StringBuilder outStrBuilder = new StringBuilder();
+            string outstring1 = "";
+            foreach (byte t in buffer)
+            {
+                int x = t;
+                outstring1 = String.Format("{0:x2}", x);
+                outStrBuilder.Append(outstring1);
+            }
+            return outStrBuilder.ToString();
+        }
+
+        // binary file write   
+        private void toolStripMenu_BinaryFileWrite_Click(object sender, EventArgs e)
+        {
+            if (dataGridView1.RowCount == 0)
+                return;
+
+            byte[] outBuffer = new byte[4096 * 32];
+            outBuffer = getDataBufferRtnByte();
+
+            saveFileDialog1.Filter = "Binary files (*.bin)|*.bin";
+            saveFileDialog1.FilterIndex = 1;
+            DialogResult result = saveFileDialog1.ShowDialog();
+            if (!result.Equals(DialogResult.OK))
+                return;
+
+            Stream myStream = saveFileDialog1.OpenFile();
+            BinaryWriter binWriter = new BinaryWriter(myStream);
+            int bufferSize = 16 * dataGridView1.RowCount;
+            binWriter.Write(outBuffer, 0, bufferSize);
+            binWriter.Flush();
+            binWriter.Close();
+            myStream.Close();
+        }
+        #endregion
+
+        #region  S-Record file   - Menus
+        private void toolStripItem_SRecordFileWrite_Click(object sender, EventArgs e)
+        {
+            if (dataGridView1.RowCount == 0)
+                return;
+
+            System.IO.Stream myStream;
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            string str1 = createSRecordFile();
+            saveFileDialog1.Filter = "S19 files (*.s19)|*.s19";
+            saveFileDialog1.FilterIndex = 1;
+            saveFileDialog1.RestoreDirectory = true;
+
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                if ((myStream = saveFileDialog1.OpenFile()) != null)
+                {
+                    StreamWriter sw = new StreamWriter(myStream);
+                    sw.Write(str1);
+                    sw.Close();
+                }
+            }
+        }
+
+        private string createSRecordFile()
+        {
+            string endOfLineStr = "\r\n";
+            string record0_str = "S00600004844521B" + endOfLineStr;
+
+            int rowCnt = dataGridView1.RowCount;
+            int columnCnt = dataGridView1.ColumnCount;
+            StringBuilder FullRecordStrBuilder = new StringBuilder();
+            StringBuilder singleRecordStrBuilder = new StringBuilder();
+            string str2;
+
+            if (rowCnt > 0)
+                if ("--" != (dataGridView1.Rows[0].Cells[0].Value.ToString()))
+                {
+                    bufferActive = true;
+                    FullRecordStrBuilder.Append(record0_str);
+                    for (int i = 0; i < rowCnt; i++)
+                    {
+                        singleRecordStrBuilder.Remove(0, singleRecordStrBuilder.Length);
+
+                        if (rowCnt > 4096)
+                        {
+                            singleRecordStrBuilder.Append("S2");
+                            singleRecordStrBuilder.Append("14");
+                            str2 = String.Format("{0:x6}", i * 16);
+                            singleRecordStrBuilder.Append(str2);
+                        }
+                        else
+                        {
+                            singleRecordStrBuilder.Append("S1");
+                            singleRecordStrBuilder.Append("13");
+                            str2 = String.Format("{0:x4}", i * 16);
+                            singleRecordStrBuilder.Append(str2);
+                        }
+
+                        for (int j = 0; j < 16; j++)
+                        {
+                            str2 = dataGridView1.Rows[i].Cells[j].Value.ToString();
+                            singleRecordStrBuilder.Append(str2);
+                        }
+
+                        string str3;
+                        string str5 = singleRecordStrBuilder.ToString();
+                        int len = ((str5.Length) / 2) - 1;
+                        byte checkSumByte = 0;
+                        for (int i1 = 0; i1 < len; i1++)
+                        {
+                            str3 = str5.Substring(2 + i1 * 2, 2);
+                            checkSumByte += Convert.ToByte(str3, 16);
+                        }
+                        checkSumByte = (byte)~checkSumByte; // one's complement
+
+                        str3 = String.Format("{0:x2}", checkSumByte);
+                        singleRecordStrBuilder.Append(str3);
+                        singleRecordStrBuilder.Append(endOfLineStr);
+                        FullRecordStrBuilder.Append(singleRecordStrBuilder.ToString());
+                    }
+                }
+
+            str2 = "S9030000FC" + endOfLineStr;
+            FullRecordStrBuilder.Append(str2);
+            return FullRecordStrBuilder.ToString();
+        }
+
+        // S19 record read
+        private void toolStripMenuItem_SRecordRead_Click(object sender, EventArgs e)
+        {
+            openFileDialog3.Filter = "S19 files (*.s19)|*.s19|All files (*.*)|*.*";
+            openFileDialog3.FilterIndex = 1;
+            DialogResult result = openFileDialog3.ShowDialog();
+            if (!result.Equals(DialogResult.OK))
+                return;
+
+            System.IO.Stream myStream;
+            myStream = openFileDialog3.OpenFile();
+            StreamReader sr = new StreamReader(myStream);
+            string str1, errString;
+            int k = 0;
+            Boolean stopbool;
+            int maxAddress;
+            stopbool = false;
+            while ((k < 10000) && (stopbool == false))
+            {
+                k++;
+                str1 = sr.ReadLine();
+                bool validSRecord = verifySRecord(str1, out errString, out maxAddress);
+                if (!validSRecord)
+                {
+                    stopbool = true;
+                    MessageBox.Show("Error!!  " + errString);
+                    sr.Close();
+                    return;
+                }
+
+                if (sr.EndOfStream)
+                {
+                    stopbool = true;
+                    sr.Close();
+                }
+                else
+                    if (maxAddress > dataGridView1.RowCount * 16)
+                    {
+                        maxAddress = maxAddress + 16;
+                        int eepromSize = dataGridView1.RowCount * 16;
+                        MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size > "
+                            + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
+                        sr.Close();
+                        return;
+                    }
+            }
+
+            // decode and buffer records
+            System.IO.Stream myStream2;
+            myStream2 = openFileDialog3.OpenFile();
+            StreamReader sr2 = new StreamReader(myStream2); 
+            k = 0;
+            stopbool = false;
+            while ((k < 10000) && (stopbool == false))
+            {
+                k++;
+                str1 = sr2.ReadLine();
+                Boolean bSuccessfulParse = dispalySRecord(str1);
+                if (!bSuccessfulParse)
+                {
+                    sr2.Close();
+                    return;
+                }
+
+                if (sr2.EndOfStream)
+                {
+                    stopbool = true;
+                    sr2.Close();
+                }
+            }
+        }
+
+        private bool dispalySRecord(string str1)
+        {
+            String str2;
+            if (str1[1] != '1' && str1[1] != '2' && str1[1] != '3')
+                return true; // Just ignore non data records
+
+            str2 = str1.Substring(2, 2);
+            int dataLength = Convert.ToInt32(str2, 16);
+            int address, dataStartPosition;
+
+            if (str1[1] == '1')
+            {
+                str2 = str1.Substring(4, 4);
+                address = Convert.ToInt32(str2, 16);
+                dataStartPosition = 8;
+                dataLength = dataLength - 3; // 16 bit address and 1 byte checksum
+            }
+            else if (str1[1] == '2')
+            {
+                str2 = str1.Substring(4, 6);
+                address = Convert.ToInt32(str2, 16);
+                dataStartPosition = 10;
+                dataLength = dataLength - 4; // 24 bit address and 1 byte checksum
+            }
+            else
+            {
+                str2 = str1.Substring(4, 8);
+                address = Convert.ToInt32(str2, 16);
+                dataStartPosition = 12;
+                dataLength = dataLength - 5;    // 32 bit address and 1 byte checksum
+            }
+
+            if (dataLength == 0)
+                return true;
+
+            if (dataLength < 0 || dataLength > 64)
+            {
+                MessageBox.Show("Error!!\r\nS-Record Syntax Error");
+                return false;
+            }
+
+            int rowNumber = address / 16;
+            int rowIndex = address - (rowNumber * 16);
+            bufferActive = true;
+            char tmpChar;
+            for (int i = 0; i < dataLength; i++)
+            {
+                str2 = str1.Substring(dataStartPosition + (i * 2), 2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = str2;
+
+                tmpChar = hexStr_to_ASCIIChar(str2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex + 17].Value = tmpChar;
+
+                if (rowIndex == 15)
+                {
+                    rowIndex = 0;
+                    rowNumber++;
+                }
+                else
+                    rowIndex++;
+            }
+            return true;
+        }
+
+        private bool verifySRecord(string str1, out string errorString, out int maxAddress)
+        {
+            string str2;
+            maxAddress = 0;
+            if (str1[0] != 'S')
+            {
+                errorString = "Not an S-Record file!";
+                return false;
+            }
+
+            if ((str1[1] != '0') && (str1[1] != '1') && (str1[1] != '2')
+                && (str1[1] != '3') && (str1[1] != '5') && (str1[1] != '7')
+                && (str1[1] != '8') && (str1[1] != '9'))
+            {
+                errorString = "Invalid S-Record data!";
+                return false;
+            }
+
+            string recString = str1.Substring(1);
+            Boolean validRecString = validHexString(recString);
+            if (validRecString == false)
+            {
+                errorString = "S-Record - Invalid S-record data!";
+                return false;
+            }
+
+            str2 = str1.Substring(2, 2);
+            int recLen = Convert.ToInt32(str2, 16);
+            if (recLen > 78)
+            {
+                errorString = "S-Record - Record too long!";
+                return false;
+            }
+
+            if (((str1.Length - 4) / 2) != recLen)
+            {
+                errorString = "S-Record - Byte count mis-match!";
+                return false;
+            }
+
+            byte checkSumValue = 0;
+            for (int i = 0; i < recLen + 1; i++)
+            {
+                str2 = str1.Substring(2 + i * 2, 2);
+                checkSumValue += Convert.ToByte(str2, 16);
+            }
+
+            if (checkSumValue != 255)
+            {
+                errorString = "S-Record - Check-sum error!";
+                return false;
+            }
+
+            if (str1[1] == '1')
+            {
+                str2 = str1.Substring(4, 4);
+                maxAddress = Convert.ToInt32(str2, 16);
+            }
+            else if (str1[1] == '2')
+            {
+                str2 = str1.Substring(4, 6);
+                maxAddress = Convert.ToInt32(str2, 16);
+            }
+            else if (str1[1] == '3')
+            {
+                str2 = str1.Substring(4, 8);
+                maxAddress = Convert.ToInt32(str2, 16);
+            }
+
+            errorString = "Valid S-Record";
+            return true;
+        }
+
+        private bool validHexString(string hexString)
+        {
+            foreach (char c in hexString)
+            {
+                if (!IsHexChar(c))
+                    return false;
+            }
+            return true;
+        }
+
+        public static bool IsHexChar(char c)
+        {
+            c = Char.ToUpper(c);
+            bool isHex = Array.BinarySearch<char>(HEX_CHARS, c) >= 0;
+            return isHex;
+        }
+        #endregion
+
+        #region  Hex file   - Menus
+        private void ToolStripItem_HEXFileWrite_Click(object sender, EventArgs e)
+        {
+            if (dataGridView1.RowCount == 0)
+                return;
+
+            if (dataGridView1.RowCount > 4096)
+            {
+                MessageBox.Show("Error!!\r\nData storage is limited to 64K for Intel HEX file format.");
+                return;
+            }
+
+            System.IO.Stream myStream;
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            string str1 = createHEXRecordFile();
+            saveFileDialog1.Filter = "HEX files (*.hex)|*.hex";
+            saveFileDialog1.FilterIndex = 1;
+            saveFileDialog1.RestoreDirectory = true;
+
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                if ((myStream = saveFileDialog1.OpenFile()) != null)
+                {
+                    StreamWriter sw = new StreamWriter(myStream);
+                    sw.Write(str1);
+                    sw.Close();
+                }
+            }
+        }
+
+        private string createHEXRecordFile()
+        {
+            string endOfLineStr = "\r\n";
+
+            int rowCnt = dataGridView1.RowCount;
+            int columnCnt = dataGridView1.ColumnCount;
+            StringBuilder FullRecordStrBuilder = new StringBuilder();
+            StringBuilder singleRecordStrBuilder = new StringBuilder();
+            string str2;
+
+            if (rowCnt > 0)
+                if ("--" != (dataGridView1.Rows[0].Cells[0].Value.ToString()))
+                {
+                    bufferActive = true;
+                    for (int i = 0; i < rowCnt; i++)
+                    {
+                        singleRecordStrBuilder.Remove(0, singleRecordStrBuilder.Length);
+                        singleRecordStrBuilder.Append(":");
+                        singleRecordStrBuilder.Append("10");
+
+                        str2 = String.Format("{0:x4}", i * 16);
+                        singleRecordStrBuilder.Append(str2);
+                        singleRecordStrBuilder.Append("00");
+
+                        for (int j = 0; j < 16; j++)
+                        {
+                            str2 = dataGridView1.Rows[i].Cells[j].Value.ToString();
+                            singleRecordStrBuilder.Append(str2);
+                        }
+
+                        string str3;
+                        string str5 = singleRecordStrBuilder.ToString();
+                        int len = (str5.Length - 1) / 2;
+                        byte checkSumByte = 0;
+                        for (int i1 = 0; i1 < len; i1++)
+                        {
+                            str3 = str5.Substring(1 + i1 * 2, 2);
+                            checkSumByte += Convert.ToByte(str3, 16);
+                        }
+                        checkSumByte = (byte)~checkSumByte; // one's complement
+                        checkSumByte = (byte)(1 + checkSumByte);
+                        str3 = String.Format("{0:x2}", checkSumByte);
+                        singleRecordStrBuilder.Append(str3);
+                        singleRecordStrBuilder.Append(endOfLineStr);
+                        FullRecordStrBuilder.Append(singleRecordStrBuilder.ToString());
+                    }
+                }
+
+            str2 = ":00000001FF" + endOfLineStr;
+            FullRecordStrBuilder.Append(str2);
+            return FullRecordStrBuilder.ToString();
+        }
+
+        // HEX record read
+        private void toolStripMenuItem_HEXFileRead_Click(object sender, EventArgs e)
+        {
+            openFileDialog2.Filter = "Intel HEX files (*.hex)|*.hex|All files (*.*)|*.*";
+            openFileDialog2.FilterIndex = 1;
+            DialogResult result = openFileDialog2.ShowDialog();
+            if (!result.Equals(DialogResult.OK))
+                return;
+
+            System.IO.Stream myStream;
+            myStream = openFileDialog2.OpenFile();
+            StreamReader sr = new StreamReader(myStream);
+            string str1, errString;
+            int k = 0;
+            Boolean stopbool;
+            int maxAddress=0;
+            stopbool = false;
+            while ((k < 10000) && (stopbool == false))
+            {
+                k++;
+                str1 = sr.ReadLine();
+                bool validHEXRecord = verifyHEXRecord(str1, out errString, out maxAddress);
+                if (!validHEXRecord)
+                {
+                    stopbool = true;
+                    MessageBox.Show("Error!!  " + errString);
+                    sr.Close();
+                    return;
+                }
+
+                if (sr.EndOfStream)
+                {
+                    stopbool = true;
+                    sr.Close();
+                }
+                else
+                    if (maxAddress > dataGridView1.RowCount * 16)
+                    {
+                        maxAddress = maxAddress + 16;
+                        int eepromSize = dataGridView1.RowCount * 16;
+                        MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size > "
+                            + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
+                        sr.Close();
+                        return;
+                    }
+            }
+
+            sr.Close();
+            // decode and buffer records
+            System.IO.Stream myStream2;
+            myStream2 = openFileDialog2.OpenFile();
+            StreamReader sr2 = new StreamReader(myStream2);
+            k = 0;
+            stopbool = false;
+            while ((k < 10000) && (stopbool == false))
+            {
+                k++;
+                str1 = sr2.ReadLine();
+                Boolean bSuccessfulParse = dispalyHEXRecord(str1);
+                if (!bSuccessfulParse)
+                {
+                    sr2.Close();
+                    return;
+                }
+
+                if (sr2.EndOfStream)
+                {
+                    stopbool = true;
+                    sr2.Close();
+                }
+            }
+        }
+
+
+        private bool dispalyHEXRecord(string str1)
+        {
+            string str2 = str1.Substring(7, 2);
+            if (str2 != "00")
+                return true; // Just ignore non data records
+
+            str2 = str1.Substring(1, 2);
+            int dataLength = Convert.ToInt32(str2, 16);
+            str2 = str1.Substring(3, 4);
+            int address = Convert.ToInt32(str2, 16);
+            int dataStartPosition = 9;
+
+            if (dataLength == 0)
+                return true;
+
+            if (dataLength < 0 || dataLength > 64)
+            {
+                MessageBox.Show("Error!!\r\n HEXRecord Syntax Error");
+                return false;
+            }
+
+            int rowNumber = address / 16;
+            int rowIndex = address - (rowNumber * 16);
+            bufferActive = true;
+            char tmpChar;
+            for (int i = 0; i < dataLength; i++)
+            {
+                str2 = str1.Substring(dataStartPosition + (i * 2), 2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = str2;
+
+                tmpChar = hexStr_to_ASCIIChar(str2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex + 17].Value = tmpChar;
+
+                if (rowIndex == 15)
+                {
+                    rowIndex = 0;
+                    rowNumber++;
+                }
+                else
+                    rowIndex++;
+            }
+            return true;
+        }
+
+        private bool verifyHEXRecord(string str1, out string errorString, out int maxAddress)
+        {
+            string str2;
+            byte checkSumValue;
+            maxAddress = 0;
+            if (str1[0] != ':')
+            {
+                errorString = "Not a HEX-Record file!";
+                return false;
+            }
+
+            int recLen = str1.Length / 2;
+
+            str2 = str1.Substring(7, 2);
+            /*    Data record value  00,
+                  Last record (end of file record), value 01,
+                  Extended segment address record, value 02  */
+            if ((str2 != "00") && (str2 != "01") && (str2 != "02") )
+            {
+                errorString = "Invalid HEX-Record data!";
+                return false;
+            }
+
+            if (recLen > 78)
+            {
+                errorString = "HEX-Record - Record too long!";
+                return false;
+            }
+
+            str2 = str1.Substring(1, 2);
+            int dataLen = Convert.ToInt32(str2, 16);
+            if (((str1.Length - 11) / 2) != dataLen)
+            {
+                errorString = "HEX-Record - Byte count mis-match!";
+                return false;
+            }
+
+            recLen = (str1.Length - 1) / 2;
+            checkSumValue = 0;
+            for (int i = 0; i < recLen; i++)
+            {
+                str2 = str1.Substring(1 + i * 2, 2);
+                checkSumValue += Convert.ToByte(str2, 16);
+            }
+
+            if (checkSumValue != 0)
+            {
+                errorString = "HEX-Record - Check-sum error!";
+                MessageBox.Show("HEX-Record - Check-sum error!" + checkSumValue.ToString());
+                return false;
+            }
+
+            str2 = str1.Substring(3, 4);
+            maxAddress = Convert.ToInt32(str2, 16);
+
+            errorString = "Valid HEX-Record";
+            return true;
+        }
+
+        #endregion
+
+        #endregion
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
