@@ -892,6 +892,239 @@ namespace I2C_Adapter_V1.x
 
         #endregion
 
+        #region  Part Selection and Buffer Methods
+        private void eEPROMSelected()
+        {
+            if (!ePROM_Decode())
+            {
+                statusTextBox.Text = "No Device Selected";
+                preFillbutton.Enabled = false;
+                fileToolStripItems_Disabled();
+                return;
+            }
+            cS0_UpDown.Visible = (deviceChipSelCnt == 3) || (deviceChipSelCnt == 21);
+            cS1_UpDown.Visible = (deviceChipSelCnt == 3) || (deviceChipSelCnt == 2) || (deviceChipSelCnt == 21);
+            cS2_UpDown.Visible = (deviceChipSelCnt == 3) || (deviceChipSelCnt == 2) || (deviceChipSelCnt == 1);
+            addRowsBuffer(rowCountSet);
+            statusTextBox.Text = "Device Selected: " + EEPROMcomboBox.Text;
+            statusProgressBar.Value = 0;
+            preFillbutton.Enabled = true;
+            fileToolStripItems_Enabled();
+        }
+
+        // Lays out the rows, every byte showing "--" (no data)
+        private void addRowsBuffer(int rows)
+        {
+            rowCountSet = rows;
+            refillBuffer("");
+        }
+
+        private void preFillBuffer2(string hexFill)
+        {
+            hexFill = String.Format("{0:x2}", Convert.ToByte(hexFill, 16));
+            refillBuffer(new StringBuilder().Insert(0, hexFill, rowCountSet * 16).ToString());
+        }
+
+        // Fills the hex and ASCII cells from a string of hex pairs; bytes past its end show "--"
+        private void refillBuffer(string hexString)
+        {
+            object[] rowValues = new object[33];
+            DataGridViewRow[] rows = new DataGridViewRow[rowCountSet];
+            for (int i = 0; i < rowCountSet; i++)
+            {
+                for (int j = 0; j < 16; j++)
+                {
+                    int k = (i * 16 + j) * 2;
+                    string hexStr = (k + 2 <= hexString.Length) ? hexString.Substring(k, 2) : "--";
+                    rowValues[j] = hexStr;
+                    rowValues[j + 17] = ("--" == hexStr) ? (object)"" : hexStr_to_ASCIIChar(hexStr);
+                }
+                rows[i] = new DataGridViewRow();
+                rows[i].CreateCells(dataGridView1, rowValues);     // values set before the row is in the grid
+            }
+            dataGridView1.Rows.Clear();
+            dataGridView1.Rows.AddRange(rows);
+            bufferActive = (hexString.Length > 0);
+        }
+
+        private string saveBufferData()
+        {
+            StringBuilder hexData = new StringBuilder();
+            for (int i = 0; i < dataGridView1.RowCount; i++)
+                for (int j = 0; j < 16; j++)
+                    hexData.Append(dataGridView1.Rows[i].Cells[j].Value);
+            return hexData.ToString();
+        }
+
+        private byte[] getDataBufferRtnByte()
+        {
+            string hexData = saveBufferData();
+            byte[] dataBuffer = new byte[hexData.Length / 2];
+            for (int i = 0; i < dataBuffer.Length; i++)
+                if (!Byte.TryParse(hexData.Substring(i * 2, 2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out dataBuffer[i]))
+                    dataBuffer[i] = 0xff;           // "--": no data, as an erased part
+            return dataBuffer;
+        }
+
+        // A dot for a byte that is not printable
+        private char hexStr_to_ASCIIChar(string hexStr)
+        {
+            char aSCIIChar = (char)Convert.ToByte(hexStr, 16);
+            return (aSCIIChar < ' ' || aSCIIChar > '~') ? '.' : aSCIIChar;
+        }
+
+        private string hexASCIIConvert(string hexString)
+        {
+            StringBuilder aSCIIString = new StringBuilder();
+            for (int i = 0; i + 1 < hexString.Length; i += 2)
+                aSCIIString.Append(hexStr_to_ASCIIChar(hexString.Substring(i, 2)));
+            return aSCIIString.ToString();
+        }
+        #endregion
+
+        #region  EEPROM Timer Process - Read, Program, Verify
+        private const int TICK_BYTES = 256;         // bytes read, verified or programmed in one timer tick
+
+        private void timerTickProcess()
+        {
+            if (eEPROMStopTimer)
+            {
+                endTimerProcess("USB Error! Stopped.");
+                return;
+            }
+            switch (EEPROMCurrentState)
+            {
+                case EEPROMstate.Read:
+                case EEPROMstate.VerifyWrite:
+                    readTickProcess();
+                    break;
+                case EEPROMstate.RefillBuffend:
+                    refillBuffer(eEpromDatStorSB.ToString());
+                    endTimerProcess("EEPROM Read Complete");
+                    break;
+                case EEPROMstate.Program:
+                    programTickProcess();
+                    break;
+                default:
+                    endTimerProcess("Stopped!");
+                    break;
+            }
+        }
+
+        private void readTickProcess()
+        {
+            int address = bufferRowWritePosition * 16;
+            int byteCount = Math.Min(TICK_BYTES, rowCountSet * 16 - address);
+            if (eEPROMCommand("W" + deviceWriteAddress(address)) == null)
+                return;
+            StringBuilder hexData = new StringBuilder();
+            for (int n = 0; n < byteCount; n += 128)
+            {
+                string reply = eEPROMCommand("R" + deviceReadAddress(address) + String.Format("{0:x2}", Math.Min(128, byteCount - n)));
+                if (reply == null)
+                    return;
+                hexData.Append(reply);
+            }
+
+            if (EEPROMCurrentState == EEPROMstate.Read)
+                eEpromDatStorSB.Append(hexData.ToString());
+            else
+                for (int k = 0; k < byteCount; k++)
+                {
+                    DataGridViewRow row = dataGridView1.Rows[(address + k) / 16];
+                    int column = (address + k) % 16;
+                    if (row.Cells[column].Value.ToString().ToLower() != hexData.ToString(k * 2, 2))
+                    {
+                        row.Cells[column].Style.BackColor = row.Cells[column + 17].Style.BackColor = Color.Red;
+                        row.Cells[column].Style.ForeColor = row.Cells[column + 17].Style.ForeColor = Color.White;
+                        verificationErrorByteCNT++;
+                    }
+                }
+            bufferRowWritePosition += byteCount / 16;
+            statusProgressBar.Value = bufferRowWritePosition * 100 / rowCountSet;
+            if (bufferRowWritePosition < rowCountSet)
+                return;
+
+            if (EEPROMCurrentState == EEPROMstate.Read)
+                EEPROMCurrentState = EEPROMstate.RefillBuffend;
+            else if (verificationErrorByteCNT == 0)
+                endTimerProcess("EEPROM Verified");
+            else
+                endTimerProcess("Verify Error: " + verificationErrorByteCNT + " bytes differ");
+        }
+
+        // Writes the buffer in pages of pageWriteCnt bytes from address 0
+        private void programTickProcess()
+        {
+            int memorySize = rowCountSet * 16;
+            if (i2cProgAddress == 0)
+            {
+                eEpromDatStorSB.Remove(0, eEpromDatStorSB.Length);
+                eEpromDatStorSB.Append(convertBinToHexStr(getDataBufferRtnByte()));
+            }
+            int tickEnd = Math.Min(i2cProgAddress + TICK_BYTES, memorySize);
+            while (i2cProgAddress < tickEnd)
+            {
+                int pageBytes = Math.Min(pageWriteCnt, memorySize - i2cProgAddress);
+                if (eEPROMCommand("W" + deviceWriteAddress(i2cProgAddress) + eEpromDatStorSB.ToString(i2cProgAddress * 2, pageBytes * 2)) == null)
+                    return;
+                i2cProgAddress += pageBytes;
+            }
+            statusProgressBar.Value = i2cProgAddress * 100 / memorySize;
+            if (i2cProgAddress >= memorySize)
+                endTimerProcess("EEPROM Programmed");
+        }
+
+        // The device read address: for one address byte parts, with the block bits of the 256-byte block
+        private string deviceReadAddress(int address)
+        {
+            if (deviceAddByteCnt == 2)
+                return i2CDevAddReadStr;
+            string[] blockReadStr = { i2CDevAddReadStrBLK0, i2CDevAddReadStrBLK1, i2CDevAddReadStrBLK2, i2CDevAddReadStrBLK3,
+                                      i2CDevAddReadStrBLK4, i2CDevAddReadStrBLK5, i2CDevAddReadStrBLK6, i2CDevAddReadStrBLK7 };
+            return blockReadStr[(address >> 8) & 0x07];
+        }
+
+        // The device write address and memory address bytes that set the part's address pointer
+        private string deviceWriteAddress(int address)
+        {
+            if (deviceAddByteCnt == 2)
+                return i2CDevAddWriteStr + String.Format("{0:x4}", address & 0xffff);
+            return String.Format("{0:x2}{1:x2}", Convert.ToByte(deviceReadAddress(address), 16) & 0xfe, address & 0xff);
+        }
+
+        // Sends a command through Form1's USBIO: the reply, or null when the process ended (USB error; no device answered)
+        private string eEPROMCommand(string command)
+        {
+            string reply = Form1.usbio.sendCMDWRes(command);
+            if (eEPROMStopTimer)
+            {
+                endTimerProcess("USB Error! Stopped.");
+                return null;
+            }
+            if (reply == "N")
+            {
+                endTimerProcess("No device answered (NACK)!");
+                return null;
+            }
+            return reply;
+        }
+
+        private void endTimerProcess(string status)
+        {
+            eEPROMReadTimer.Stop();
+            eEPROMReadTimer.Enabled = false;
+            EEPROMCurrentState = EEPROMstate.Stop;
+            runButton.Enabled = programButton.Enabled = verifyButton.Enabled = true;
+            stopButton.Enabled = false;
+            manufactureComboBox.Enabled = EEPROMcomboBox.Enabled = true;
+            cS0_UpDown.Enabled = cS1_UpDown.Enabled = cS2_UpDown.Enabled = true;
+            preFillbutton.Enabled = true;
+            fileToolStripItems_Enabled();
+            statusTextBox.Text = status;
+        }
+        #endregion
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -983,7 +983,7 @@ namespace I2C_Adapter_V1.x
             cS2_UpDown.Enabled = false;
             statusTextBox.Text = "Reading EEPROM";
             statusProgressBar.Value = 0;
-            EEPROMCurrentState = EEPROMstate.Write;
+            EEPROMCurrentState = EEPROMstate.Read;
             i2CDeviceAddressMethod();
             eEPROMStopTimer = false;
 
