@@ -1122,6 +1122,7 @@ namespace I2C_Adapter_V1.x
             preFillbutton.Enabled = true;
             fileToolStripItems_Enabled();
             statusTextBox.Text = status;
+            dataGridView1.Invalidate();             // repaints the cells that Verify marked
         }
         #endregion
 
