@@ -129,7 +129,6 @@ namespace I2C_Adapter_V1.x
         // Sends each message once, in order; shows the data read and ACK / NACK in its row
         private void runMessageList()
         {
-            stopFlg = false;
             messRunNumber++;
             foreach (ListViewItem message in messageListView.Items)
             {
