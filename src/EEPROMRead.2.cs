@@ -172,8 +172,8 @@ namespace I2C_Adapter_V1.x
 
         private void deviceCodeTextBox_Validating(object sender, CancelEventArgs e)
         {
-            if (deviceCodeTextBox.Text == "")
-                return;
+            if (deviceCodeTextBox.Text == "" && rowCountSet == 0)
+                return;     // empty while no part is selected
             if (convertDataByte(deviceCodeTextBox.Text))
                 e.Cancel = true;
             else
@@ -243,6 +243,7 @@ namespace I2C_Adapter_V1.x
                     }
                 }
             }
+            myStream.Close();
             string filebuffer;
             System.Text.ASCIIEncoding asen = new System.Text.ASCIIEncoding();
             filebuffer = asen.GetString(Buffer4K);
@@ -434,16 +435,14 @@ namespace I2C_Adapter_V1.x
                     stopbool = true;
                     sr.Close();
                 }
-                else
-                    if (maxAddress > dataGridView1.RowCount * 16)
-                    {
-                        maxAddress = maxAddress + 16;
-                        int eepromSize = dataGridView1.RowCount * 16;
-                        MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size > "
-                            + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
-                        sr.Close();
-                        return;
-                    }
+                if (maxAddress > dataGridView1.RowCount * 16)
+                {
+                    int eepromSize = dataGridView1.RowCount * 16;
+                    MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size >= "
+                        + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
+                    sr.Close();
+                    return;
+                }
             }
 
             // decode and buffer records
@@ -588,20 +587,21 @@ namespace I2C_Adapter_V1.x
                 return false;
             }
 
+            // maxAddress: the address after the record's last data byte
             if (str1[1] == '1')
             {
                 str2 = str1.Substring(4, 4);
-                maxAddress = Convert.ToInt32(str2, 16);
+                maxAddress = Convert.ToInt32(str2, 16) + recLen - 3;
             }
             else if (str1[1] == '2')
             {
                 str2 = str1.Substring(4, 6);
-                maxAddress = Convert.ToInt32(str2, 16);
+                maxAddress = Convert.ToInt32(str2, 16) + recLen - 4;
             }
             else if (str1[1] == '3')
             {
                 str2 = str1.Substring(4, 8);
-                maxAddress = Convert.ToInt32(str2, 16);
+                maxAddress = Convert.ToInt32(str2, 16) + recLen - 5;
             }
 
             errorString = "Valid S-Record";
@@ -744,16 +744,14 @@ namespace I2C_Adapter_V1.x
                     stopbool = true;
                     sr.Close();
                 }
-                else
-                    if (maxAddress > dataGridView1.RowCount * 16)
-                    {
-                        maxAddress = maxAddress + 16;
-                        int eepromSize = dataGridView1.RowCount * 16;
-                        MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size > "
-                            + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
-                        sr.Close();
-                        return;
-                    }
+                if (maxAddress > dataGridView1.RowCount * 16)
+                {
+                    int eepromSize = dataGridView1.RowCount * 16;
+                    MessageBox.Show("Error!!\r\nFile Size > Device Size.\r\nBuffer will not be loaded.\r\n\nFile Size >= "
+                        + maxAddress + " bytes\r\nDevice Size = " + eepromSize + " bytes");
+                    sr.Close();
+                    return;
+                }
             }
 
             sr.Close();
@@ -880,7 +878,7 @@ namespace I2C_Adapter_V1.x
             }
 
             str2 = str1.Substring(3, 4);
-            maxAddress = Convert.ToInt32(str2, 16);
+            maxAddress = Convert.ToInt32(str2, 16) + dataLen;     // the address after the record's last data byte
 
             errorString = "Valid HEX-Record";
             return true;

@@ -716,7 +716,7 @@ namespace I2C_Adapter_V1.x
 
             if (i < 16)
             {
-                if (col1.Length < 2)
+                if (col1.Length == 1)
                     col1 = "0" + col1;
                 col1 = col1.ToLower();
                 dataGridView1.Rows[j].Cells[i].Value = col1;
@@ -735,6 +735,11 @@ namespace I2C_Adapter_V1.x
             }
             else
             {
+                if (col1 == "")
+                {
+                    dataGridView1.Rows[j].Cells[i].Value = cellHexStr;
+                    return;
+                }
                 sHexBuffer = aSCIIChar_to_HexStr(col1);
                 sHexBuffer = sHexBuffer.ToLower();
                 dataGridView1.Rows[j].Cells[i - 17].Value = sHexBuffer;

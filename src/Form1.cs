@@ -50,6 +50,7 @@ namespace I2C_Adapter_V1.x
             listMenu.StartPosition = FormStartPosition.Manual;
             listMenu.Location = messageListView.PointToScreen(e.Location);
             listMenu.ShowDialog();
+            listMenu.Dispose();
         }
 
         internal ListViewItem selectedMessage()

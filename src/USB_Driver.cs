@@ -160,17 +160,20 @@ namespace I2C_Adapter_V1.x
                 if (num2 != 0)
                 {
                     FtdiDevice.Read(bytes1, num2, ref num3);
-                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num2);
+                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num3);
                     if (str2.Length > 0)
                     {
                         if (str2.EndsWith("!"))
                         {
                             return;
                         }
-                        throw new ArgumentException("Invalid command Response! Error#(006)");
                     }
                 }
                 Thread.Sleep(2);
+            }
+            if (str2.Length > 0)
+            {
+                throw new ArgumentException("Invalid command Response! Error#(006)");
             }
 
             Form1.stopFlg = true;
@@ -207,7 +210,7 @@ namespace I2C_Adapter_V1.x
                 Form1.stopFlg = true;
                 Form1.upDateTimer_StopFlg = true;
                 EEPROMRead.eEPROMStopTimer = true;
-                return "";
+                throw new ArgumentException("No USB Comm! Check USB Connection. Error#(008A)");
             }
             byte[] bytes1 = new byte[260];
             string str2 = "";
@@ -220,7 +223,7 @@ namespace I2C_Adapter_V1.x
                 {
                     FtdiDevice.Read(bytes1, num2, ref num3);
 
-                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num2);
+                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num3);
 
 
                     if (str2.Length > 0)
@@ -292,7 +295,7 @@ namespace I2C_Adapter_V1.x
             uint num3 = 0;
             FtdiDevice.GetRxBytesAvailable(ref num2);
             FtdiDevice.Read(bytes, num2, ref num3);
-            str2 = str2 + Encoding.Default.GetString(bytes, 0, (int)num2);
+            str2 = str2 + Encoding.Default.GetString(bytes, 0, (int)num3);
 
             return str2;
         }
@@ -367,7 +370,7 @@ namespace I2C_Adapter_V1.x
                 if (num2 != 0)
                 {
                     FtdiDevice.Read(bytes1, num2, ref num3);
-                    str2 = Encoding.Default.GetString(bytes1, 0, (int)num2);
+                    str2 = Encoding.Default.GetString(bytes1, 0, (int)num3);
 
                     tempBuffer.Append(str2);
                     if (str2.Length > 0)

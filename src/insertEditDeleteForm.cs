@@ -168,6 +168,7 @@ namespace I2C_Adapter_V1.x
 			Form1.MessageConMode=2;
 			MessageCon messageCon = new MessageCon();
 			messageCon.ShowDialog();
+			messageCon.Dispose();
 			Program.mainForm.reNumberMessages(0);
 			this.Close();
 		}
@@ -177,6 +178,7 @@ namespace I2C_Adapter_V1.x
 			Form1.MessageConMode=1;
 			MessageCon messageCon = new MessageCon();
 			messageCon.ShowDialog();
+			messageCon.Dispose();
 			Program.mainForm.reNumberMessages(0);
 			this.Close();
 		}

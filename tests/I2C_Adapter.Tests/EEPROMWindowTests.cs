@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -71,8 +72,16 @@ namespace I2C_Adapter.Tests
             Assert.False(Get<NumericUpDown>(window, "cS0_UpDown").Visible);
             Assert.True(Get<NumericUpDown>(window, "cS2_UpDown").Visible);
 
-            SelectPart("Block Read", "2K, 1 byte addr");       // its own device code
-            Assert.False(Get<TextBox>(window, "deviceCodeTextBox").ReadOnly);
+            SelectPart("Block Read", "2K, 1 byte addr");       // its own device code, which may not be left empty
+            TextBox deviceCode = Get<TextBox>(window, "deviceCodeTextBox");
+            Assert.False(deviceCode.ReadOnly);
+            deviceCode.Text = "";
+            string message = null;
+            WhenMessageShown(text => message = text);
+            CancelEventArgs validating = new CancelEventArgs();
+            Call(window, "deviceCodeTextBox_Validating", deviceCode, validating);
+            Assert.True(validating.Cancel);
+            Assert.Equal("Error: Non-hexidecimal value entered", message);
         }
 
         [Fact]
@@ -169,6 +178,18 @@ namespace I2C_Adapter.Tests
             Grid.CurrentCell = Grid.Rows[2].Cells[4 + 17];
             Grid.Rows[2].Cells[4 + 17].Value = "z";
             Assert.Equal("7a", Grid.Rows[2].Cells[4].Value);
+
+            Grid.CurrentCell = Grid.Rows[2].Cells[5 + 17];     // an emptied cell keeps its byte
+            Grid.Rows[2].Cells[5 + 17].Value = "";
+            Assert.Equal("41", Grid.Rows[2].Cells[5].Value);
+            Assert.Equal("A", Grid.Rows[2].Cells[5 + 17].Value.ToString());
+
+            string message = null;
+            WhenMessageShown(text => message = text);
+            Grid.CurrentCell = Grid.Rows[2].Cells[6];
+            Grid.Rows[2].Cells[6].Value = "";
+            Assert.Equal("Invalid Hex Value!", message);
+            Assert.Equal("41", Grid.Rows[2].Cells[6].Value);
         }
 
         [Fact]
@@ -192,6 +213,33 @@ namespace I2C_Adapter.Tests
                 }
                 Assert.Equal(pattern, Buffer);
             }
+        }
+
+        [Fact]
+        public void SRecord_and_Intel_HEX_files_with_data_past_the_part_are_refused()
+        {
+            SelectPart("Microchip", "24LC32A");
+            string pattern = Pattern(4096, 2);
+            Call(window, "refillBuffer", pattern);
+            string file = System.IO.Path.GetTempFileName();
+
+            // a record that runs past the part on the last line; one that starts at the part's size
+            foreach (string[] open in new[] { new[] { "openFileDialog3", "toolStripMenuItem_SRecordRead_Click",
+                                                      "S1130ff8000102030405060708090a0b0c0d0e0f6d" },
+                                              new[] { "openFileDialog2", "toolStripMenuItem_HEXFileRead_Click",
+                                                      ":10100000000102030405060708090a0b0c0d0e0f68\r\n:00000001FF" } })
+            {
+                System.IO.File.WriteAllText(file, open[2]);
+                Get<OpenFileDialog>(window, open[0]).FileName = file;
+                WhenShown<Form>(dialog => dialog.AcceptButton.PerformClick(), typeof(CommonDialog));
+                string message = null;
+                WhenMessageShown(text => message = text);
+                Click(window, open[1]);
+
+                Assert.Contains("File Size > Device Size", message);
+                Assert.Equal(pattern, Buffer);
+            }
+            System.IO.File.Delete(file);
         }
 
         [Fact]

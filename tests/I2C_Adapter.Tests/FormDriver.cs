@@ -48,15 +48,16 @@ namespace I2C_Adapter.Tests
             return mainForm;
         }
 
-        // Answers the next dialog of type T that the code under test shows modally
-        public static void WhenShown<T>(Action<T> answer) where T : Form
+        // Answers the next dialog of type T that the code under test shows modally; Windows Forms' own
+        // (Mono's message box and file dialog forms) are told apart by the class they are nested in
+        public static void WhenShown<T>(Action<T> answer, Type nestedIn = null) where T : Form
         {
             Timer poll = new Timer();
             poll.Interval = 20;
             poll.Tick += delegate
             {
                 foreach (Form open in Application.OpenForms)
-                    if (open is T && open.Visible)
+                    if (open is T && open.Visible && (nestedIn == null || open.GetType().DeclaringType == nestedIn))
                     {
                         poll.Stop();
                         answer((T)open);
@@ -64,6 +65,12 @@ namespace I2C_Adapter.Tests
                     }
             };
             poll.Start();
+        }
+
+        // Closes the next message box, handing on its text
+        public static void WhenMessageShown(Action<string> answer)
+        {
+            WhenShown<Form>(box => { answer(Get<string>(box, "msgbox_text")); box.Close(); }, typeof(MessageBox));
         }
 
         // Lets the window's timers run until done() holds

@@ -144,8 +144,11 @@ namespace I2C_Adapter.Tests
             Message("insertLabel_Click", "a0", "00 00");
             Message("insertLabel_Click", "a1", "1");
             Get<USBIO>(typeof(Form1), "usbio").Close();
+            string message = null;
+            WhenMessageShown(text => message = text);
             Click(mainForm, "runButton_Click");
 
+            Assert.Contains("No USB Comm!", message);
             Assert.True(Form1.stopFlg);
             Assert.Equal("", Row(0)[3]);
             Assert.Equal("", Row(1)[3]);
