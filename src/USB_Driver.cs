@@ -66,11 +66,10 @@ namespace I2C_Adapter_V1.x
             for (uint i = 0; i < ftdiDeviceCount; i++)
             {
                 desc = ftdiDeviceList[i].Description;
-                desc = desc.ToString();
                 if (desc.Contains("JI-300") == true)
                 {
                     jifound = true;
-                    if (ftdiDeviceList[i].ftHandle == (IntPtr)0)
+                    if (ftdiDeviceList[i].ftHandle == IntPtr.Zero)
                     {
                         serNum = ftdiDeviceList[i].SerialNumber;
                         ftStatus = FtdiDevice.OpenBySerialNumber(serNum);
@@ -119,11 +118,11 @@ namespace I2C_Adapter_V1.x
         // Send/receive command
         //###############
         static simulationVectors sim = new simulationVectors();
-        public int sendCMD(string str1)
+        public int sendCMD(string command)
         {
             try
             {
-                sendCMDx(str1);
+                sendCMDx(command);
                 return 0;
             }
             catch (ArgumentException exception)
@@ -132,16 +131,13 @@ namespace I2C_Adapter_V1.x
                 return -1;
             }
         }
-        private void sendCMDx(string str1)
+        private void sendCMDx(string command)
         {
-            str1 = "$" + str1 + "\r";
-            byte[] bytes = Encoding.Default.GetBytes(str1);
-            uint num = 0;
-            int length = bytes.Length;
-            uint num1 = 0;
+            command = "$" + command + "\r";
+            byte[] bytes = Encoding.Default.GetBytes(command);
+            uint bytesWritten = 0;
 
-            num = Convert.ToUInt32(FtdiDevice.Write(bytes, length, ref num1));
-            if (num != 0)
+            if (FtdiDevice.Write(bytes, bytes.Length, ref bytesWritten) != FTDI.FT_STATUS.FT_OK)
             {
                 Form1.stopFlg = true;
                 Form1.upDateTimer_StopFlg = true;
@@ -150,20 +146,20 @@ namespace I2C_Adapter_V1.x
             }
 
 
-            byte[] bytes1 = new byte[64];
-            string str2 = "";
-            uint num2 = 0;
-            uint num3 = 0;
+            byte[] replyBytes = new byte[64];
+            string reply = "";
+            uint bytesAvailable = 0;
+            uint bytesRead = 0;
             for (int i = 0; i < 25; i++)
             {
-                FtdiDevice.GetRxBytesAvailable(ref num2);
-                if (num2 != 0)
+                FtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
+                if (bytesAvailable != 0)
                 {
-                    FtdiDevice.Read(bytes1, num2, ref num3);
-                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num3);
-                    if (str2.Length > 0)
+                    FtdiDevice.Read(replyBytes, bytesAvailable, ref bytesRead);
+                    reply = reply + Encoding.Default.GetString(replyBytes, 0, (int)bytesRead);
+                    if (reply.Length > 0)
                     {
-                        if (str2.EndsWith("!"))
+                        if (reply.EndsWith("!"))
                         {
                             return;
                         }
@@ -171,7 +167,7 @@ namespace I2C_Adapter_V1.x
                 }
                 Thread.Sleep(2);
             }
-            if (str2.Length > 0)
+            if (reply.Length > 0)
             {
                 throw new ArgumentException("Invalid command Response! Error#(006)");
             }
@@ -182,11 +178,11 @@ namespace I2C_Adapter_V1.x
             throw new ArgumentException("No USB Response! Check USB Connection. Error#(007)");
         }
 
-        public string sendCMDWRes(string str1)
+        public string sendCMDWRes(string command)
         {
             try
             {
-                return sendCMDWResx(str1);
+                return sendCMDWResx(command);
             }
             catch (ArgumentException exception)
             {
@@ -195,43 +191,39 @@ namespace I2C_Adapter_V1.x
                 return "";
             }
         }
-        private string sendCMDWResx(string str1)
+        private string sendCMDWResx(string command)
         {
 
-            str1 = "$" + str1 + "\r";
-            byte[] bytes = Encoding.Default.GetBytes(str1);
-            uint num = 0;
-            int length = bytes.Length;
-            uint num1 = 0;
+            command = "$" + command + "\r";
+            byte[] bytes = Encoding.Default.GetBytes(command);
+            uint bytesWritten = 0;
 
-            num = Convert.ToUInt32(FtdiDevice.Write(bytes, length, ref num1));
-            if (num != 0)
+            if (FtdiDevice.Write(bytes, bytes.Length, ref bytesWritten) != FTDI.FT_STATUS.FT_OK)
             {
                 Form1.stopFlg = true;
                 Form1.upDateTimer_StopFlg = true;
                 EEPROMRead.eEPROMStopTimer = true;
                 throw new ArgumentException("No USB Comm! Check USB Connection. Error#(008A)");
             }
-            byte[] bytes1 = new byte[260];
-            string str2 = "";
-            uint num2 = 0;
-            uint num3 = 0;
+            byte[] replyBytes = new byte[260];
+            string reply = "";
+            uint bytesAvailable = 0;
+            uint bytesRead = 0;
             for (int i = 0; i < 25; i++)
             {
-                FtdiDevice.GetRxBytesAvailable(ref num2);
-                if (num2 != 0)
+                FtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
+                if (bytesAvailable != 0)
                 {
-                    FtdiDevice.Read(bytes1, num2, ref num3);
+                    FtdiDevice.Read(replyBytes, bytesAvailable, ref bytesRead);
 
-                    str2 = str2 + Encoding.Default.GetString(bytes1, 0, (int)num3);
+                    reply = reply + Encoding.Default.GetString(replyBytes, 0, (int)bytesRead);
 
 
-                    if (str2.Length > 0)
+                    if (reply.Length > 0)
                     {
-                        if (str2.EndsWith("!"))
+                        if (reply.EndsWith("!"))
                         {
-                            str2 = str2.TrimEnd('!');
-                            return str2;
+                            return reply.TrimEnd('!');
                         }
                     }
                 }
@@ -246,11 +238,11 @@ namespace I2C_Adapter_V1.x
         }
 
 
-        public int sendCMDNoCheck(string str1)
+        public int sendCMDNoCheck(string command)
         {
             try
             {
-                sendCMDNoCheckX(str1);
+                sendCMDNoCheckX(command);
                 return 0;
             }
             catch (ArgumentException exception)
@@ -259,16 +251,13 @@ namespace I2C_Adapter_V1.x
                 return -1;
             }
         }
-        private void sendCMDNoCheckX(string str1)
+        private void sendCMDNoCheckX(string command)
         {
-            str1 = "$" + str1 + "\r";
-            byte[] bytes = Encoding.Default.GetBytes(str1);
-            uint num = 0;
-            int length = bytes.Length;
-            uint num1 = 0;
+            command = "$" + command + "\r";
+            byte[] bytes = Encoding.Default.GetBytes(command);
+            uint bytesWritten = 0;
 
-            num = Convert.ToUInt32(FtdiDevice.Write(bytes, length, ref num1));
-            if (num != 0)
+            if (FtdiDevice.Write(bytes, bytes.Length, ref bytesWritten) != FTDI.FT_STATUS.FT_OK)
             {
                 throw new ArgumentException("No USB Comm! Check USB Connection. Error: sendCMDNoCheckX()");
             }
@@ -290,14 +279,11 @@ namespace I2C_Adapter_V1.x
         private string getStreamUSBDatax()
         {
             byte[] bytes = new byte[100000];
-            string str2 = "";
-            uint num2 = 0;
-            uint num3 = 0;
-            FtdiDevice.GetRxBytesAvailable(ref num2);
-            FtdiDevice.Read(bytes, num2, ref num3);
-            str2 = str2 + Encoding.Default.GetString(bytes, 0, (int)num3);
-
-            return str2;
+            uint bytesAvailable = 0;
+            uint bytesRead = 0;
+            FtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
+            FtdiDevice.Read(bytes, bytesAvailable, ref bytesRead);
+            return Encoding.Default.GetString(bytes, 0, (int)bytesRead);
         }
         public void flushUSBBuffer()
         {
@@ -313,29 +299,26 @@ namespace I2C_Adapter_V1.x
         private void flushUSBBufferX()
         {
             byte[] bytes = new byte[8192];
-            string str2;
-            uint num2 = 0;
-            uint num3 = 0;
+            uint bytesAvailable = 0;
+            uint bytesRead = 0;
 
-            FtdiDevice.GetRxBytesAvailable(ref num2);
+            FtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
 
-            while (num2 != 0)
+            while (bytesAvailable != 0)
             {
-                uint C = Convert.ToUInt32(FtdiDevice.GetRxBytesAvailable(ref num2));
-                if (C != 0)
+                if (FtdiDevice.GetRxBytesAvailable(ref bytesAvailable) != FTDI.FT_STATUS.FT_OK)
                 {
                     throw new ArgumentException("No USB Comm! Check USB Connection. Error: flushUSBBufferX()");
                 }
-                FtdiDevice.Read(bytes, num2, ref num3);
-                str2 = Encoding.Default.GetString(bytes, 0, (int)num3);
+                FtdiDevice.Read(bytes, bytesAvailable, ref bytesRead);
             }
         }
 
-        public string sendCMDWRes_VarBuffer(string str1, int buffDepth)
+        public string sendCMDWRes_VarBuffer(string command, int buffDepth)
         {
             try
             {
-                return sendCMDWRes_VarBufferX(str1, buffDepth);
+                return sendCMDWRes_VarBufferX(command, buffDepth);
             }
             catch (ArgumentException exception)
             {
@@ -343,42 +326,36 @@ namespace I2C_Adapter_V1.x
                 return "";
             }
         }
-        private string sendCMDWRes_VarBufferX(string str1, int buffDepth)
+        private string sendCMDWRes_VarBufferX(string command, int buffDepth)
         {
             tempBuffer.Remove(0, tempBuffer.Length);    // Clear temp buffer for next command
-            str1 = "$" + str1 + "\r";
-            byte[] bytes = Encoding.Default.GetBytes(str1);
-            uint num = 0;
-            int length = bytes.Length;
-            uint num1 = 0;
+            command = "$" + command + "\r";
+            byte[] bytes = Encoding.Default.GetBytes(command);
+            uint bytesWritten = 0;
 
-            num = Convert.ToUInt32(FtdiDevice.Write(bytes, length, ref num1));
-            if (num != 0)
+            if (FtdiDevice.Write(bytes, bytes.Length, ref bytesWritten) != FTDI.FT_STATUS.FT_OK)
             {
                 throw new ArgumentException("No USB Comm! Check USB Connection. Error#(008)");
             }
-            byte[] bytes1 = new byte[buffDepth];
-            string str2 = "";
-            uint num2 = 0;
-            int totalBytes = 0;
-            uint num3 = 0;
+            byte[] replyBytes = new byte[buffDepth];
+            string chunk = "";
+            uint bytesAvailable = 0;
+            uint bytesRead = 0;
             for (int i = 0; i < 75; i++)
             {
-                FtdiDevice.GetRxBytesAvailable(ref num2);
-                totalBytes = totalBytes + (int)num2;
+                FtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
 
-                if (num2 != 0)
+                if (bytesAvailable != 0)
                 {
-                    FtdiDevice.Read(bytes1, num2, ref num3);
-                    str2 = Encoding.Default.GetString(bytes1, 0, (int)num3);
+                    FtdiDevice.Read(replyBytes, bytesAvailable, ref bytesRead);
+                    chunk = Encoding.Default.GetString(replyBytes, 0, (int)bytesRead);
 
-                    tempBuffer.Append(str2);
-                    if (str2.Length > 0)
+                    tempBuffer.Append(chunk);
+                    if (chunk.Length > 0)
                     {
-                        if (str2.EndsWith("!"))
+                        if (chunk.EndsWith("!"))
                         {
-                            str2 = tempBuffer.ToString();
-                            return str2;
+                            return tempBuffer.ToString();
                         }
 
                     }
