@@ -28,7 +28,7 @@ namespace I2C_Adapter_V1.x
         private void preFillbutton_Click(object sender, EventArgs e)
         {
             clearMarkedCells();
-            preFillBuffer2(fillValueTextBox.Text);
+            preFillBuffer(fillValueTextBox.Text);
         }
 
         private void programButton_Click(object sender, EventArgs e)
@@ -143,8 +143,7 @@ namespace I2C_Adapter_V1.x
                 if ((myStream = saveFileDialog1.OpenFile()) != null)
                 {
                     StreamWriter sw = new StreamWriter(myStream);
-                    string str1 = saveString;
-                    sw.Write(str1);
+                    sw.Write(saveString);
                     sw.Close();
                 }
             }
@@ -155,11 +154,11 @@ namespace I2C_Adapter_V1.x
 
         // deviceCodeTextBox and associated methods
         #region  deviceCodeTextBox Validatation
-        private bool convertDataByte(string str1)
+        private bool convertDataByte(string hexValue)
         {
             try
             {
-                deviceCodeInt = Convert.ToUInt32(str1, 16);
+                deviceCodeInt = Convert.ToUInt32(hexValue, 16);
                 return false;
             }
             catch (Exception)
@@ -201,15 +200,15 @@ namespace I2C_Adapter_V1.x
         #region "File"  and "Open"
         private void fileToolStripItems_Enabled()
         {
-            openTollStripMenuItem.Enabled = true;
-            toolStripItem_.Enabled = true;
+            openToolStripMenuItem.Enabled = true;
+            saveAsToolStripMenuItem.Enabled = true;
             saveDataAsToolStripMenuItem.Enabled = true;
         }
 
         private void fileToolStripItems_Disabled()
         {
-            openTollStripMenuItem.Enabled = false;
-            toolStripItem_.Enabled = false;
+            openToolStripMenuItem.Enabled = false;
+            saveAsToolStripMenuItem.Enabled = false;
             saveDataAsToolStripMenuItem.Enabled = false;
         }
 
@@ -226,39 +225,28 @@ namespace I2C_Adapter_V1.x
 
             System.IO.Stream myStream;
             myStream = openFileDialog1.OpenFile();
-            Boolean UnexpectedEndOfFile = true;
-            byte[] Buffer4K = new byte[131072];
-            int NUM;
+            Boolean readingFile = true;
+            byte[] fileBytes = new byte[131072];
+            int bytesRead;
             using (MemoryStream MS = new MemoryStream())
             {
-                while (UnexpectedEndOfFile)
+                while (readingFile)
                 {
-                    NUM = myStream.Read(Buffer4K, 0, Buffer4K.Length);
-                    if (NUM > 0)
-                        MS.Write(Buffer4K, 0, NUM);
+                    bytesRead = myStream.Read(fileBytes, 0, fileBytes.Length);
+                    if (bytesRead > 0)
+                        MS.Write(fileBytes, 0, bytesRead);
                     else
                     {
-                        UnexpectedEndOfFile = false;
-                        Buffer4K = MS.ToArray();
+                        readingFile = false;
+                        fileBytes = MS.ToArray();
                     }
                 }
             }
             myStream.Close();
             string filebuffer;
             System.Text.ASCIIEncoding asen = new System.Text.ASCIIEncoding();
-            filebuffer = asen.GetString(Buffer4K);
-
-            StringBuilder outStrBuilder = new StringBuilder();
-            string outstring1 = "";
-
-            foreach (char t in filebuffer)
-            {
-                int x = t;
-                outstring1 = String.Format("{0:x2}", (uint)Convert.ToInt16(x.ToString()));
-                outStrBuilder.Append(outstring1);
-            }
-            outstring1 = outStrBuilder.ToString();
-            outstring1 = convertBinToHexStr(Buffer4K);
+            filebuffer = asen.GetString(fileBytes);
+            string hexData = convertBinToHexStr(fileBytes);
 
             if ((filebuffer.Length) > rowCountSet * 16)
             {
@@ -271,18 +259,15 @@ namespace I2C_Adapter_V1.x
                 return;
             }
 
-            refillBuffer(outstring1);
+            refillBuffer(hexData);
         }
 
         private string convertBinToHexStr(byte[] buffer)
         {
             StringBuilder outStrBuilder = new StringBuilder();
-            string outstring1 = "";
             foreach (byte t in buffer)
             {
-                int x = t;
-                outstring1 = String.Format("{0:x2}", x);
-                outStrBuilder.Append(outstring1);
+                outStrBuilder.Append(String.Format("{0:x2}", t));
             }
             return outStrBuilder.ToString();
         }
@@ -293,8 +278,7 @@ namespace I2C_Adapter_V1.x
             if (dataGridView1.RowCount == 0)
                 return;
 
-            byte[] outBuffer = new byte[4096 * 32];
-            outBuffer = getDataBufferRtnByte();
+            byte[] outBuffer = getDataBufferRtnByte();
 
             saveFileDialog1.Filter = "Binary files (*.bin)|*.bin";
             saveFileDialog1.FilterIndex = 1;
@@ -320,7 +304,7 @@ namespace I2C_Adapter_V1.x
 
             System.IO.Stream myStream;
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            string str1 = createSRecordFile();
+            string sRecordFile = createSRecordFile();
             saveFileDialog1.Filter = "S19 files (*.s19)|*.s19";
             saveFileDialog1.FilterIndex = 1;
             saveFileDialog1.RestoreDirectory = true;
@@ -330,7 +314,7 @@ namespace I2C_Adapter_V1.x
                 if ((myStream = saveFileDialog1.OpenFile()) != null)
                 {
                     StreamWriter sw = new StreamWriter(myStream);
-                    sw.Write(str1);
+                    sw.Write(sRecordFile);
                     sw.Close();
                 }
             }
@@ -342,10 +326,9 @@ namespace I2C_Adapter_V1.x
             string record0_str = "S00600004844521B" + endOfLineStr;
 
             int rowCnt = dataGridView1.RowCount;
-            int columnCnt = dataGridView1.ColumnCount;
             StringBuilder FullRecordStrBuilder = new StringBuilder();
             StringBuilder singleRecordStrBuilder = new StringBuilder();
-            string str2;
+            string field;
 
             if (rowCnt > 0)
                 if ("--" != (dataGridView1.Rows[0].Cells[0].Value.ToString()))
@@ -360,43 +343,43 @@ namespace I2C_Adapter_V1.x
                         {
                             singleRecordStrBuilder.Append("S2");
                             singleRecordStrBuilder.Append("14");
-                            str2 = String.Format("{0:x6}", i * 16);
-                            singleRecordStrBuilder.Append(str2);
+                            field = String.Format("{0:x6}", i * 16);
+                            singleRecordStrBuilder.Append(field);
                         }
                         else
                         {
                             singleRecordStrBuilder.Append("S1");
                             singleRecordStrBuilder.Append("13");
-                            str2 = String.Format("{0:x4}", i * 16);
-                            singleRecordStrBuilder.Append(str2);
+                            field = String.Format("{0:x4}", i * 16);
+                            singleRecordStrBuilder.Append(field);
                         }
 
                         for (int j = 0; j < 16; j++)
                         {
-                            str2 = dataGridView1.Rows[i].Cells[j].Value.ToString();
-                            singleRecordStrBuilder.Append(str2);
+                            field = dataGridView1.Rows[i].Cells[j].Value.ToString();
+                            singleRecordStrBuilder.Append(field);
                         }
 
-                        string str3;
-                        string str5 = singleRecordStrBuilder.ToString();
-                        int len = ((str5.Length) / 2) - 1;
+                        string byteStr;
+                        string recordStr = singleRecordStrBuilder.ToString();
+                        int len = ((recordStr.Length) / 2) - 1;
                         byte checkSumByte = 0;
                         for (int i1 = 0; i1 < len; i1++)
                         {
-                            str3 = str5.Substring(2 + i1 * 2, 2);
-                            checkSumByte += Convert.ToByte(str3, 16);
+                            byteStr = recordStr.Substring(2 + i1 * 2, 2);
+                            checkSumByte += Convert.ToByte(byteStr, 16);
                         }
                         checkSumByte = (byte)~checkSumByte; // one's complement
 
-                        str3 = String.Format("{0:x2}", checkSumByte);
-                        singleRecordStrBuilder.Append(str3);
+                        byteStr = String.Format("{0:x2}", checkSumByte);
+                        singleRecordStrBuilder.Append(byteStr);
                         singleRecordStrBuilder.Append(endOfLineStr);
                         FullRecordStrBuilder.Append(singleRecordStrBuilder.ToString());
                     }
                 }
 
-            str2 = "S9030000FC" + endOfLineStr;
-            FullRecordStrBuilder.Append(str2);
+            field = "S9030000FC" + endOfLineStr;
+            FullRecordStrBuilder.Append(field);
             return FullRecordStrBuilder.ToString();
         }
 
@@ -412,7 +395,7 @@ namespace I2C_Adapter_V1.x
             System.IO.Stream myStream;
             myStream = openFileDialog3.OpenFile();
             StreamReader sr = new StreamReader(myStream);
-            string str1, errString;
+            string line, errString;
             int k = 0;
             Boolean stopbool;
             int maxAddress;
@@ -420,8 +403,8 @@ namespace I2C_Adapter_V1.x
             while ((k < 10000) && (stopbool == false))
             {
                 k++;
-                str1 = sr.ReadLine();
-                bool validSRecord = verifySRecord(str1, out errString, out maxAddress);
+                line = sr.ReadLine();
+                bool validSRecord = verifySRecord(line, out errString, out maxAddress);
                 if (!validSRecord)
                 {
                     stopbool = true;
@@ -454,8 +437,8 @@ namespace I2C_Adapter_V1.x
             while ((k < 10000) && (stopbool == false))
             {
                 k++;
-                str1 = sr2.ReadLine();
-                Boolean bSuccessfulParse = dispalySRecord(str1);
+                line = sr2.ReadLine();
+                Boolean bSuccessfulParse = displaySRecord(line);
                 if (!bSuccessfulParse)
                 {
                     sr2.Close();
@@ -470,34 +453,34 @@ namespace I2C_Adapter_V1.x
             }
         }
 
-        private bool dispalySRecord(string str1)
+        private bool displaySRecord(string record)
         {
-            String str2;
-            if (str1[1] != '1' && str1[1] != '2' && str1[1] != '3')
+            String field;
+            if (record[1] != '1' && record[1] != '2' && record[1] != '3')
                 return true; // Just ignore non data records
 
-            str2 = str1.Substring(2, 2);
-            int dataLength = Convert.ToInt32(str2, 16);
+            field = record.Substring(2, 2);
+            int dataLength = Convert.ToInt32(field, 16);
             int address, dataStartPosition;
 
-            if (str1[1] == '1')
+            if (record[1] == '1')
             {
-                str2 = str1.Substring(4, 4);
-                address = Convert.ToInt32(str2, 16);
+                field = record.Substring(4, 4);
+                address = Convert.ToInt32(field, 16);
                 dataStartPosition = 8;
                 dataLength = dataLength - 3; // 16 bit address and 1 byte checksum
             }
-            else if (str1[1] == '2')
+            else if (record[1] == '2')
             {
-                str2 = str1.Substring(4, 6);
-                address = Convert.ToInt32(str2, 16);
+                field = record.Substring(4, 6);
+                address = Convert.ToInt32(field, 16);
                 dataStartPosition = 10;
                 dataLength = dataLength - 4; // 24 bit address and 1 byte checksum
             }
             else
             {
-                str2 = str1.Substring(4, 8);
-                address = Convert.ToInt32(str2, 16);
+                field = record.Substring(4, 8);
+                address = Convert.ToInt32(field, 16);
                 dataStartPosition = 12;
                 dataLength = dataLength - 5;    // 32 bit address and 1 byte checksum
             }
@@ -517,10 +500,10 @@ namespace I2C_Adapter_V1.x
             char tmpChar;
             for (int i = 0; i < dataLength; i++)
             {
-                str2 = str1.Substring(dataStartPosition + (i * 2), 2);
-                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = str2;
+                field = record.Substring(dataStartPosition + (i * 2), 2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = field;
 
-                tmpChar = hexStr_to_ASCIIChar(str2);
+                tmpChar = hexStr_to_ASCIIChar(field);
                 dataGridView1.Rows[rowNumber].Cells[rowIndex + 17].Value = tmpChar;
 
                 if (rowIndex == 15)
@@ -534,25 +517,25 @@ namespace I2C_Adapter_V1.x
             return true;
         }
 
-        private bool verifySRecord(string str1, out string errorString, out int maxAddress)
+        private bool verifySRecord(string record, out string errorString, out int maxAddress)
         {
-            string str2;
+            string field;
             maxAddress = 0;
-            if (str1[0] != 'S')
+            if (record[0] != 'S')
             {
                 errorString = "Not an S-Record file!";
                 return false;
             }
 
-            if ((str1[1] != '0') && (str1[1] != '1') && (str1[1] != '2')
-                && (str1[1] != '3') && (str1[1] != '5') && (str1[1] != '7')
-                && (str1[1] != '8') && (str1[1] != '9'))
+            if ((record[1] != '0') && (record[1] != '1') && (record[1] != '2')
+                && (record[1] != '3') && (record[1] != '5') && (record[1] != '7')
+                && (record[1] != '8') && (record[1] != '9'))
             {
                 errorString = "Invalid S-Record data!";
                 return false;
             }
 
-            string recString = str1.Substring(1);
+            string recString = record.Substring(1);
             Boolean validRecString = validHexString(recString);
             if (validRecString == false)
             {
@@ -560,15 +543,15 @@ namespace I2C_Adapter_V1.x
                 return false;
             }
 
-            str2 = str1.Substring(2, 2);
-            int recLen = Convert.ToInt32(str2, 16);
+            field = record.Substring(2, 2);
+            int recLen = Convert.ToInt32(field, 16);
             if (recLen > 78)
             {
                 errorString = "S-Record - Record too long!";
                 return false;
             }
 
-            if (((str1.Length - 4) / 2) != recLen)
+            if (((record.Length - 4) / 2) != recLen)
             {
                 errorString = "S-Record - Byte count mis-match!";
                 return false;
@@ -577,8 +560,8 @@ namespace I2C_Adapter_V1.x
             byte checkSumValue = 0;
             for (int i = 0; i < recLen + 1; i++)
             {
-                str2 = str1.Substring(2 + i * 2, 2);
-                checkSumValue += Convert.ToByte(str2, 16);
+                field = record.Substring(2 + i * 2, 2);
+                checkSumValue += Convert.ToByte(field, 16);
             }
 
             if (checkSumValue != 255)
@@ -588,20 +571,20 @@ namespace I2C_Adapter_V1.x
             }
 
             // maxAddress: the address after the record's last data byte
-            if (str1[1] == '1')
+            if (record[1] == '1')
             {
-                str2 = str1.Substring(4, 4);
-                maxAddress = Convert.ToInt32(str2, 16) + recLen - 3;
+                field = record.Substring(4, 4);
+                maxAddress = Convert.ToInt32(field, 16) + recLen - 3;
             }
-            else if (str1[1] == '2')
+            else if (record[1] == '2')
             {
-                str2 = str1.Substring(4, 6);
-                maxAddress = Convert.ToInt32(str2, 16) + recLen - 4;
+                field = record.Substring(4, 6);
+                maxAddress = Convert.ToInt32(field, 16) + recLen - 4;
             }
-            else if (str1[1] == '3')
+            else if (record[1] == '3')
             {
-                str2 = str1.Substring(4, 8);
-                maxAddress = Convert.ToInt32(str2, 16) + recLen - 5;
+                field = record.Substring(4, 8);
+                maxAddress = Convert.ToInt32(field, 16) + recLen - 5;
             }
 
             errorString = "Valid S-Record";
@@ -621,8 +604,7 @@ namespace I2C_Adapter_V1.x
         public static bool IsHexChar(char c)
         {
             c = Char.ToUpper(c);
-            bool isHex = Array.BinarySearch<char>(HEX_CHARS, c) >= 0;
-            return isHex;
+            return Array.BinarySearch<char>(HEX_CHARS, c) >= 0;
         }
         #endregion
 
@@ -640,7 +622,7 @@ namespace I2C_Adapter_V1.x
 
             System.IO.Stream myStream;
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            string str1 = createHEXRecordFile();
+            string hexFile = createHEXRecordFile();
             saveFileDialog1.Filter = "HEX files (*.hex)|*.hex";
             saveFileDialog1.FilterIndex = 1;
             saveFileDialog1.RestoreDirectory = true;
@@ -650,7 +632,7 @@ namespace I2C_Adapter_V1.x
                 if ((myStream = saveFileDialog1.OpenFile()) != null)
                 {
                     StreamWriter sw = new StreamWriter(myStream);
-                    sw.Write(str1);
+                    sw.Write(hexFile);
                     sw.Close();
                 }
             }
@@ -661,10 +643,9 @@ namespace I2C_Adapter_V1.x
             string endOfLineStr = "\r\n";
 
             int rowCnt = dataGridView1.RowCount;
-            int columnCnt = dataGridView1.ColumnCount;
             StringBuilder FullRecordStrBuilder = new StringBuilder();
             StringBuilder singleRecordStrBuilder = new StringBuilder();
-            string str2;
+            string field;
 
             if (rowCnt > 0)
                 if ("--" != (dataGridView1.Rows[0].Cells[0].Value.ToString()))
@@ -676,36 +657,36 @@ namespace I2C_Adapter_V1.x
                         singleRecordStrBuilder.Append(":");
                         singleRecordStrBuilder.Append("10");
 
-                        str2 = String.Format("{0:x4}", i * 16);
-                        singleRecordStrBuilder.Append(str2);
+                        field = String.Format("{0:x4}", i * 16);
+                        singleRecordStrBuilder.Append(field);
                         singleRecordStrBuilder.Append("00");
 
                         for (int j = 0; j < 16; j++)
                         {
-                            str2 = dataGridView1.Rows[i].Cells[j].Value.ToString();
-                            singleRecordStrBuilder.Append(str2);
+                            field = dataGridView1.Rows[i].Cells[j].Value.ToString();
+                            singleRecordStrBuilder.Append(field);
                         }
 
-                        string str3;
-                        string str5 = singleRecordStrBuilder.ToString();
-                        int len = (str5.Length - 1) / 2;
+                        string byteStr;
+                        string recordStr = singleRecordStrBuilder.ToString();
+                        int len = (recordStr.Length - 1) / 2;
                         byte checkSumByte = 0;
                         for (int i1 = 0; i1 < len; i1++)
                         {
-                            str3 = str5.Substring(1 + i1 * 2, 2);
-                            checkSumByte += Convert.ToByte(str3, 16);
+                            byteStr = recordStr.Substring(1 + i1 * 2, 2);
+                            checkSumByte += Convert.ToByte(byteStr, 16);
                         }
                         checkSumByte = (byte)~checkSumByte; // one's complement
                         checkSumByte = (byte)(1 + checkSumByte);
-                        str3 = String.Format("{0:x2}", checkSumByte);
-                        singleRecordStrBuilder.Append(str3);
+                        byteStr = String.Format("{0:x2}", checkSumByte);
+                        singleRecordStrBuilder.Append(byteStr);
                         singleRecordStrBuilder.Append(endOfLineStr);
                         FullRecordStrBuilder.Append(singleRecordStrBuilder.ToString());
                     }
                 }
 
-            str2 = ":00000001FF" + endOfLineStr;
-            FullRecordStrBuilder.Append(str2);
+            field = ":00000001FF" + endOfLineStr;
+            FullRecordStrBuilder.Append(field);
             return FullRecordStrBuilder.ToString();
         }
 
@@ -721,7 +702,7 @@ namespace I2C_Adapter_V1.x
             System.IO.Stream myStream;
             myStream = openFileDialog2.OpenFile();
             StreamReader sr = new StreamReader(myStream);
-            string str1, errString;
+            string line, errString;
             int k = 0;
             Boolean stopbool;
             int maxAddress=0;
@@ -729,8 +710,8 @@ namespace I2C_Adapter_V1.x
             while ((k < 10000) && (stopbool == false))
             {
                 k++;
-                str1 = sr.ReadLine();
-                bool validHEXRecord = verifyHEXRecord(str1, out errString, out maxAddress);
+                line = sr.ReadLine();
+                bool validHEXRecord = verifyHEXRecord(line, out errString, out maxAddress);
                 if (!validHEXRecord)
                 {
                     stopbool = true;
@@ -764,8 +745,8 @@ namespace I2C_Adapter_V1.x
             while ((k < 10000) && (stopbool == false))
             {
                 k++;
-                str1 = sr2.ReadLine();
-                Boolean bSuccessfulParse = dispalyHEXRecord(str1);
+                line = sr2.ReadLine();
+                Boolean bSuccessfulParse = displayHEXRecord(line);
                 if (!bSuccessfulParse)
                 {
                     sr2.Close();
@@ -781,16 +762,16 @@ namespace I2C_Adapter_V1.x
         }
 
 
-        private bool dispalyHEXRecord(string str1)
+        private bool displayHEXRecord(string record)
         {
-            string str2 = str1.Substring(7, 2);
-            if (str2 != "00")
+            string field = record.Substring(7, 2);
+            if (field != "00")
                 return true; // Just ignore non data records
 
-            str2 = str1.Substring(1, 2);
-            int dataLength = Convert.ToInt32(str2, 16);
-            str2 = str1.Substring(3, 4);
-            int address = Convert.ToInt32(str2, 16);
+            field = record.Substring(1, 2);
+            int dataLength = Convert.ToInt32(field, 16);
+            field = record.Substring(3, 4);
+            int address = Convert.ToInt32(field, 16);
             int dataStartPosition = 9;
 
             if (dataLength == 0)
@@ -808,10 +789,10 @@ namespace I2C_Adapter_V1.x
             char tmpChar;
             for (int i = 0; i < dataLength; i++)
             {
-                str2 = str1.Substring(dataStartPosition + (i * 2), 2);
-                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = str2;
+                field = record.Substring(dataStartPosition + (i * 2), 2);
+                dataGridView1.Rows[rowNumber].Cells[rowIndex].Value = field;
 
-                tmpChar = hexStr_to_ASCIIChar(str2);
+                tmpChar = hexStr_to_ASCIIChar(field);
                 dataGridView1.Rows[rowNumber].Cells[rowIndex + 17].Value = tmpChar;
 
                 if (rowIndex == 15)
@@ -825,24 +806,24 @@ namespace I2C_Adapter_V1.x
             return true;
         }
 
-        private bool verifyHEXRecord(string str1, out string errorString, out int maxAddress)
+        private bool verifyHEXRecord(string record, out string errorString, out int maxAddress)
         {
-            string str2;
+            string field;
             byte checkSumValue;
             maxAddress = 0;
-            if (str1[0] != ':')
+            if (record[0] != ':')
             {
                 errorString = "Not a HEX-Record file!";
                 return false;
             }
 
-            int recLen = str1.Length / 2;
+            int recLen = record.Length / 2;
 
-            str2 = str1.Substring(7, 2);
+            field = record.Substring(7, 2);
             /*    Data record value  00,
                   Last record (end of file record), value 01,
                   Extended segment address record, value 02  */
-            if ((str2 != "00") && (str2 != "01") && (str2 != "02") )
+            if ((field != "00") && (field != "01") && (field != "02") )
             {
                 errorString = "Invalid HEX-Record data!";
                 return false;
@@ -854,20 +835,20 @@ namespace I2C_Adapter_V1.x
                 return false;
             }
 
-            str2 = str1.Substring(1, 2);
-            int dataLen = Convert.ToInt32(str2, 16);
-            if (((str1.Length - 11) / 2) != dataLen)
+            field = record.Substring(1, 2);
+            int dataLen = Convert.ToInt32(field, 16);
+            if (((record.Length - 11) / 2) != dataLen)
             {
                 errorString = "HEX-Record - Byte count mis-match!";
                 return false;
             }
 
-            recLen = (str1.Length - 1) / 2;
+            recLen = (record.Length - 1) / 2;
             checkSumValue = 0;
             for (int i = 0; i < recLen; i++)
             {
-                str2 = str1.Substring(1 + i * 2, 2);
-                checkSumValue += Convert.ToByte(str2, 16);
+                field = record.Substring(1 + i * 2, 2);
+                checkSumValue += Convert.ToByte(field, 16);
             }
 
             if (checkSumValue != 0)
@@ -877,8 +858,8 @@ namespace I2C_Adapter_V1.x
                 return false;
             }
 
-            str2 = str1.Substring(3, 4);
-            maxAddress = Convert.ToInt32(str2, 16) + dataLen;     // the address after the record's last data byte
+            field = record.Substring(3, 4);
+            maxAddress = Convert.ToInt32(field, 16) + dataLen;     // the address after the record's last data byte
 
             errorString = "Valid HEX-Record";
             return true;
@@ -917,7 +898,7 @@ namespace I2C_Adapter_V1.x
             refillBuffer("");
         }
 
-        private void preFillBuffer2(string hexFill)
+        private void preFillBuffer(string hexFill)
         {
             hexFill = String.Format("{0:x2}", Convert.ToByte(hexFill, 16));
             refillBuffer(new StringBuilder().Insert(0, hexFill, rowCountSet * 16).ToString());

@@ -35,11 +35,11 @@ namespace I2C_Adapter_V1.x
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem openTollStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem binaryOpenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sRecordOpenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem hEXOpenToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripItem_;
+        private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem binarySaveToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sRecordSaveToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem hEXSaveToolStripMenuItem;
@@ -86,11 +86,11 @@ namespace I2C_Adapter_V1.x
             this.components = new System.ComponentModel.Container();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.openTollStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.binaryOpenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sRecordOpenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.hEXOpenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripItem_ = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.binarySaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sRecordSaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.hEXSaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -144,21 +144,21 @@ namespace I2C_Adapter_V1.x
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.openTollStripMenuItem,
-            this.toolStripItem_,
+            this.openToolStripMenuItem,
+            this.saveAsToolStripMenuItem,
             this.saveDataAsToolStripMenuItem,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "File";
             // 
-            // openTollStripMenuItem
+            // openToolStripMenuItem
             // 
-            this.openTollStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.binaryOpenToolStripMenuItem,
             this.sRecordOpenToolStripMenuItem,
             this.hEXOpenToolStripMenuItem});
-            this.openTollStripMenuItem.Name = "openTollStripMenuItem";
-            this.openTollStripMenuItem.Text = "Open";
+            this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+            this.openToolStripMenuItem.Text = "Open";
             // 
             // binaryOpenToolStripMenuItem
             // 
@@ -178,14 +178,14 @@ namespace I2C_Adapter_V1.x
             this.hEXOpenToolStripMenuItem.Text = "Intel HEX";
             this.hEXOpenToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem_HEXFileRead_Click);
             // 
-            // toolStripItem_
+            // saveAsToolStripMenuItem
             // 
-            this.toolStripItem_.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saveAsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.binarySaveToolStripMenuItem,
             this.sRecordSaveToolStripMenuItem,
             this.hEXSaveToolStripMenuItem});
-            this.toolStripItem_.Name = "toolStripItem_";
-            this.toolStripItem_.Text = "Save As";
+            this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+            this.saveAsToolStripMenuItem.Text = "Save As";
             // 
             // binarySaveToolStripMenuItem
             // 

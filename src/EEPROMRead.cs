@@ -589,7 +589,7 @@ namespace I2C_Adapter_V1.x
             Form1.cS2_UpDown_Global = cS2_UpDown.Text;
             Form1.fillValueTextBox_Global = fillValueTextBox.Text;
             Form1.saveBufferData_Global = saveBufferData();
-            Form1.EERPOMReadFormOpen = true;
+            Form1.EEPROMReadFormOpen = true;
         }
         //------------------------------------------------------------------
         // Create EEPROM Data File //
@@ -598,11 +598,10 @@ namespace I2C_Adapter_V1.x
         {
             string sCharBuffer = "";
             int i, j;
-            int rows, columns;
+            int rows;
             String sFormat;
             System.DateTime saveTime;
             rows = dataGridView1.RowCount;
-            columns = dataGridView1.ColumnCount;
 
 
             sCharBuffer += "\r\n";
@@ -639,7 +638,7 @@ namespace I2C_Adapter_V1.x
             sCharBuffer += "\r\n";
             // - - - - - - - - - - - - - - - - - -
             StringBuilder TextStorage = new StringBuilder(sCharBuffer);
-            StringBuilder ASCCIBuffer = new StringBuilder();
+            StringBuilder rowHexBuffer = new StringBuilder();
             string sTextBuffer;
             //-
             if ((rows > 0) && "--" != dataGridView1.Rows[0].Cells[0].Value.ToString())
@@ -652,11 +651,11 @@ namespace I2C_Adapter_V1.x
                     for (j = 0; j < 16; j++)
                     {
                         sTextBuffer = dataGridView1.Rows[i].Cells[j].Value.ToString();
-                        ASCCIBuffer.Append(sTextBuffer);
+                        rowHexBuffer.Append(sTextBuffer);
                         TextStorage.Append(sTextBuffer + " ");
                     }
-                    sTextBuffer = hexASCIIConvert(ASCCIBuffer.ToString());
-                    ASCCIBuffer.Remove(0, ASCCIBuffer.Length);
+                    sTextBuffer = hexASCIIConvert(rowHexBuffer.ToString());
+                    rowHexBuffer.Remove(0, rowHexBuffer.Length);
                     TextStorage.Append("  " + sTextBuffer);
                     if (((i + 1) % 8) == 0)
                         TextStorage.Append("\r\n");
@@ -676,7 +675,7 @@ namespace I2C_Adapter_V1.x
         private void EEPROMRead_Load(object sender, EventArgs e)
         {
             //--- Load Last Saved Settings ---//
-            if (Form1.EERPOMReadFormOpen)
+            if (Form1.EEPROMReadFormOpen)
             {
                 manufactureComboBox.Text = Form1.manufactureComboBox_Global;
                 EEPROMcomboBox.Text = Form1.EEPROMcomboBox_Global;
@@ -696,7 +695,7 @@ namespace I2C_Adapter_V1.x
             if (manufactureComboBox.Text == "Block Read")
                 deviceCodeTextBox.Text = Form1.blkReadAddrCode_Global;
 
-            if (Form1.EERPOMReadFormOpen)
+            if (Form1.EEPROMReadFormOpen)
             {
                 refillBuffer(Form1.saveBufferData_Global);
             }
@@ -710,20 +709,20 @@ namespace I2C_Adapter_V1.x
 
             int i = dataGridView1.CurrentCellAddress.X;
             int j = dataGridView1.CurrentCellAddress.Y;
-            string col1 = dataGridView1.Rows[j].Cells[i].Value.ToString();
+            string cellValue = dataGridView1.Rows[j].Cells[i].Value.ToString();
             char colAsciiChar;
             string sHexBuffer;
 
             if (i < 16)
             {
-                if (col1.Length == 1)
-                    col1 = "0" + col1;
-                col1 = col1.ToLower();
-                dataGridView1.Rows[j].Cells[i].Value = col1;
+                if (cellValue.Length == 1)
+                    cellValue = "0" + cellValue;
+                cellValue = cellValue.ToLower();
+                dataGridView1.Rows[j].Cells[i].Value = cellValue;
 
                 try
                 {
-                    colAsciiChar = hexStr_to_ASCIIChar(col1);
+                    colAsciiChar = hexStr_to_ASCIIChar(cellValue);
                 }
                 catch (Exception)
                 {
@@ -735,12 +734,12 @@ namespace I2C_Adapter_V1.x
             }
             else
             {
-                if (col1 == "")
+                if (cellValue == "")
                 {
                     dataGridView1.Rows[j].Cells[i].Value = cellHexStr;
                     return;
                 }
-                sHexBuffer = aSCIIChar_to_HexStr(col1);
+                sHexBuffer = aSCIIChar_to_HexStr(cellValue);
                 sHexBuffer = sHexBuffer.ToLower();
                 dataGridView1.Rows[j].Cells[i - 17].Value = sHexBuffer;
             }
@@ -751,10 +750,10 @@ namespace I2C_Adapter_V1.x
             // Convert to Ascii code
             System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
             byte[] byteArray = asciiEncoding.GetBytes(aSCIIChar);
-            int aSCIIgBuf = byteArray[0];
+            int asciiCode = byteArray[0];
 
             // Convert to Hex
-            string resultHexStr = String.Format("{0:x2}", aSCIIgBuf);
+            string resultHexStr = String.Format("{0:x2}", asciiCode);
             return resultHexStr;
         }
         //------------------------------------------------------------------

@@ -22,7 +22,7 @@ namespace I2C_Adapter_V1.x
         public static bool MessLog_Status_CheckBox_Fsave = true;
         public static bool MessLog_Text_RadioButton_Fsave = true;
 
-        public static bool EERPOMReadFormOpen = false;
+        public static bool EEPROMReadFormOpen = false;
         public static string blkReadAddrCode_Global = "";
         public static string manufactureComboBox_Global = "";
         public static string EEPROMcomboBox_Global = "";

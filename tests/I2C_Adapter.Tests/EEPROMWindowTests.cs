@@ -16,7 +16,7 @@ namespace I2C_Adapter.Tests
 
         public EEPROMWindowTests()
         {
-            Form1.EERPOMReadFormOpen = false;
+            Form1.EEPROMReadFormOpen = false;
             mainForm = MainWindow();
             window = OpenWindow();
         }
@@ -95,7 +95,7 @@ namespace I2C_Adapter.Tests
             RunProcess("programButton_Click");
             Assert.Equal("EEPROM Programmed", Status);
 
-            Call(window, "preFillBuffer2", "00");
+            Call(window, "preFillBuffer", "00");
             RunProcess("runButton_Click");
             Assert.Equal("EEPROM Read Complete", Status);
             Assert.Equal(pattern, Buffer);
@@ -107,7 +107,7 @@ namespace I2C_Adapter.Tests
         public void Program_is_not_started_when_the_warning_is_cancelled()
         {
             SelectPart("Microchip", "24LC32A");
-            Call(window, "preFillBuffer2", "11");
+            Call(window, "preFillBuffer", "11");
             WhenShown<programmingWarningForm>(warning => Click(warning, "cancelButton_Click"));
             Click(window, "programButton_Click");
 
@@ -209,7 +209,7 @@ namespace I2C_Adapter.Tests
                 {
                     object[] args = { line, null, null };
                     Assert.True((bool)Call(window, sRecord ? "verifySRecord" : "verifyHEXRecord", args), (string)args[1]);
-                    Assert.True((bool)Call(window, sRecord ? "dispalySRecord" : "dispalyHEXRecord", line));
+                    Assert.True((bool)Call(window, sRecord ? "displaySRecord" : "displayHEXRecord", line));
                 }
                 Assert.Equal(pattern, Buffer);
             }
@@ -277,7 +277,7 @@ namespace I2C_Adapter.Tests
         public void OK_keeps_settings_and_buffer_for_the_next_opening_Cancel_does_not()
         {
             SelectPart("ST Micro", "M24512");
-            Call(window, "preFillBuffer2", "5a");
+            Call(window, "preFillBuffer", "5a");
             Click(window, "oKbutton_Click");
 
             window = OpenWindow();
