@@ -214,7 +214,7 @@ namespace I2C_Adapter_V1.x
         private void writeLogFile()
         {
             string logText;
-            if (messageLogging.stringFormater(messLogLines.ToString(), MessLog_Text_RadioButton_Fsave,
+            if (messageLogging.stringFormatter(messLogLines.ToString(), MessLog_Text_RadioButton_Fsave,
                     MessLog_Run_CheckBox_Fsave, MessLog_TimeStamp_CheckBox_Fsave, MessLog_Message_CheckBox_Fsave,
                     MessLog_Address_CheckBox_Fsave, MessLog_HEXData_CheckBox_Fsave, MessLog_ASCIIData_CheckBox_Fsave,
                     MessLog_Status_CheckBox_Fsave, out logText))

@@ -9,7 +9,7 @@ namespace I2C_Adapter_V1.x
 {
     class MessageLoggingClass
     {
-        private System.Text.StringBuilder sBstr1 = new System.Text.StringBuilder();  // defines data formatted out to the log file
+        private System.Text.StringBuilder formattedLine = new System.Text.StringBuilder();  // defines data formatted out to the log file
 
         // This is the CSV Column position & total width
         private const int RUNNUM_WIDTH = 6;    // column 2 // Run #  //  Total Width      : 6
@@ -30,16 +30,16 @@ namespace I2C_Adapter_V1.x
         private bool ASCIIData_Enable;
         private bool Status_Enable;
    
-        public bool stringFormater(string strInput,
-                                   bool columnData_Enable,
-                                   bool RunNum_EnableI,
-                                   bool TimeStamp_EnableI,
-                                   bool MessNum_EnableI,
-                                   bool Address_EnableI,
-                                   bool HexData_EnableI,
-                                   bool ASCIIData_EnableI,
-                                   bool Status_EnableI,
-                                   out string strOutFormatted)
+        public bool stringFormatter(string strInput,
+                                    bool columnData_Enable,
+                                    bool RunNum_EnableI,
+                                    bool TimeStamp_EnableI,
+                                    bool MessNum_EnableI,
+                                    bool Address_EnableI,
+                                    bool HexData_EnableI,
+                                    bool ASCIIData_EnableI,
+                                    bool Status_EnableI,
+                                    out string strOutFormatted)
         {
             bool functionStatus;
 
@@ -61,15 +61,15 @@ namespace I2C_Adapter_V1.x
             // bytes   : (    6) + (  1 + 11) + (  8) + (8) + (?? >= 20; 50 max)                               + (17)
             //        
             string[] strArray = System.Text.RegularExpressions.Regex.Split(strInput, "\r\n");
-            string strFormated;
+            string strFormatted;
             // run the sring formatter for each line
             if (columnData_Enable == true)
             {
                 // format the text into columns
                 foreach (string lineString in strArray)
                 {
-                    functionStatus = stringFormater_ColumnText(lineString, out strFormated);
-                    strAll.Append(strFormated);
+                    functionStatus = stringFormatter_ColumnText(lineString, out strFormatted);
+                    strAll.Append(strFormatted);
                     if (functionStatus == false) 
                     {
                         // if there was an error in formatter, stop formatting
@@ -82,8 +82,8 @@ namespace I2C_Adapter_V1.x
                 // format the text into comma seprated
                 foreach (string lineString in strArray)
                 {
-                    functionStatus = stringFormater_CommaText(lineString, out strFormated);
-                    strAll.Append(strFormated);
+                    functionStatus = stringFormatter_CommaText(lineString, out strFormatted);
+                    strAll.Append(strFormatted);
                     if (functionStatus == false)
                     {
                         // if there was an error in formatter, stop formatting
@@ -103,37 +103,37 @@ namespace I2C_Adapter_V1.x
 
         
         
-        private bool stringFormater_ColumnText(string str1, out string formatString)
+        private bool stringFormatter_ColumnText(string line, out string formatString)
         {
-            sBstr1.Clear();
+            formattedLine.Clear();
             int lastIndex = 0;
             int currentIndex = 0;
-            int totalStringLength = str1.Length;
+            int totalStringLength = line.Length;
             string cellString = "";
 
             formatString = "";
 
 
             // check for an empty line //
-            if (str1.Length == 0)   // handle the empty line feed condition first   
+            if (line.Length == 0)   // handle the empty line feed condition first   
             { return true; }     // don't process & go to the next line 
 
 
 
             // check for the right number of commas //    // count them using the split function
-            int commaCount = (str1.Split(',').Length - 1);
+            int commaCount = (line.Split(',').Length - 1);
             if (commaCount != 6)  // all of the Columns are not enabled (0-6 commas)
             { return false; }
 
             // check for starting comma //
-            if (str1[0] == ',')  // the message starts with a comma
+            if (line[0] == ',')  // the message starts with a comma
             {
                 formatString = "Error: Begin";
                 return false;
             }
 
             // check for ending comma //
-            if (str1[totalStringLength - 1] == ',')
+            if (line[totalStringLength - 1] == ',')
             {
                 formatString = "Error: End";
                 return false;
@@ -144,22 +144,22 @@ namespace I2C_Adapter_V1.x
             for (int i = 1; i < 8; i++)
             {
                 cellString = "";
-                currentIndex = str1.IndexOf(",", lastIndex);           // 1st comma index
-                int nextIndex = str1.IndexOf(",", currentIndex + 1);   // 2nd comma index
+                currentIndex = line.IndexOf(",", lastIndex);           // 1st comma index
+                int nextIndex = line.IndexOf(",", currentIndex + 1);   // 2nd comma index
 
                 // Cell #1 is at the front of the string
                 if (i == 1)
                 {
                     lastIndex = 0;
-                    nextIndex = str1.IndexOf(",", lastIndex + 1);   // get the first inner comma index
+                    nextIndex = line.IndexOf(",", lastIndex + 1);   // get the first inner comma index
 
-                    cellString = str1.Substring(0, nextIndex);  // take from the whole string
+                    cellString = line.Substring(0, nextIndex);  // take from the whole string
                 }
                 // there is no comma after the current one
                 else if (currentIndex != -1 && nextIndex == -1)
                 {
                     // this is the last cell string
-                    cellString = str1.Substring(currentIndex + 1);
+                    cellString = line.Substring(currentIndex + 1);
                 }
                 // there are 2 or more commas left;
                 else if (nextIndex - currentIndex == 1)  // an empty cell; two commas next to eachother
@@ -168,7 +168,7 @@ namespace I2C_Adapter_V1.x
                 }
                 else // there is an outside comma and an inner comma
                 {
-                    cellString = str1.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
+                    cellString = line.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
                 }
 
                 lastIndex = nextIndex;
@@ -210,58 +210,58 @@ namespace I2C_Adapter_V1.x
                         return false;
                 }
 
-                sBstr1.Append(cellString);
+                formattedLine.Append(cellString);
             }
-            formatString += sBstr1.ToString();
+            formatString += formattedLine.ToString();
             // append an enter operation
             formatString += "\r\n";
 
             return true;
         } // end of function
 
-        private string timeStampFormatter(string str1) 
+        private string timeStampFormatter(string timeStamp) 
         {
             string strOut;
-            int firstSpaceIndex = str1.IndexOf(' ');
-            int secondSpaceIndex = str1.IndexOf(' ', firstSpaceIndex + 1);
+            int firstSpaceIndex = timeStamp.IndexOf(' ');
+            int secondSpaceIndex = timeStamp.IndexOf(' ', firstSpaceIndex + 1);
             int subStrLength = secondSpaceIndex - firstSpaceIndex;
 
-            if (str1.Length > 0)
+            if (timeStamp.Length > 0)
             {
-                strOut = str1.Substring(firstSpaceIndex, subStrLength);
+                strOut = timeStamp.Substring(firstSpaceIndex, subStrLength);
             }
-            else { strOut = str1; }
+            else { strOut = timeStamp; }
 
             return strOut;
         }
 
-        private bool stringFormater_CommaText(string str1, out string formatString)
+        private bool stringFormatter_CommaText(string line, out string formatString)
         {
-            sBstr1.Clear();
+            formattedLine.Clear();
             int lastIndex = 0;
             int currentIndex = 0;
-            int totalStringLength = str1.Length;
+            int totalStringLength = line.Length;
             string cellString = "";
 
             formatString = "";
 
             // check for an empty line //
-            if (str1.Length == 0)   // handle the empty line feed condition first   
+            if (line.Length == 0)   // handle the empty line feed condition first   
             { return true; }     // don't process & go to the next line 
 
 
 
             // check for the right number of commas //    // count them using the split function
-            int commaCount = (str1.Split(',').Length - 1);
+            int commaCount = (line.Split(',').Length - 1);
             if (commaCount != 6)  // all of the Columns are not enabled (0-6 commas)
             { return false; }
 
             // check for starting comma //
-            if (str1[0] == ',')  // the message starts with a comma
+            if (line[0] == ',')  // the message starts with a comma
             { return false; }
 
             // check for ending comma //
-            if (str1[totalStringLength - 1] == ',')
+            if (line[totalStringLength - 1] == ',')
             { return false; }
 
             // get each cell from the line input //
@@ -269,22 +269,22 @@ namespace I2C_Adapter_V1.x
             for (int i = 1; i < 8; i++)
             {
                 cellString = "";
-                currentIndex = str1.IndexOf(",", lastIndex);           // 1st comma index
-                int nextIndex = str1.IndexOf(",", currentIndex + 1);   // 2nd comma index
+                currentIndex = line.IndexOf(",", lastIndex);           // 1st comma index
+                int nextIndex = line.IndexOf(",", currentIndex + 1);   // 2nd comma index
 
                 // Cell #1 is at the front of the string
                 if (i == 1)
                 {
                     lastIndex = 0;
-                    nextIndex = str1.IndexOf(",", lastIndex + 1);   // get the first inner comma index
+                    nextIndex = line.IndexOf(",", lastIndex + 1);   // get the first inner comma index
 
-                    cellString = str1.Substring(0, nextIndex);  // take from the whole string
+                    cellString = line.Substring(0, nextIndex);  // take from the whole string
                 }
                 // there is no comma after the current one
                 else if (currentIndex != -1 && nextIndex == -1)
                 {
                     // this is the last cell string
-                    cellString = str1.Substring(currentIndex + 1);
+                    cellString = line.Substring(currentIndex + 1);
                 }
                 // there are 2 or more commas left;
                 else if (nextIndex - currentIndex == 1)  // an empty cell; two commas next to eachother
@@ -293,7 +293,7 @@ namespace I2C_Adapter_V1.x
                 }
                 else // there is an outside comma and an inner comma
                 {
-                    cellString = str1.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
+                    cellString = line.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
                 }
 
                 lastIndex = nextIndex;
@@ -338,9 +338,9 @@ namespace I2C_Adapter_V1.x
                         return false;
                 }
 
-                sBstr1.Append(cellString);
+                formattedLine.Append(cellString);
             }
-            formatString = sBstr1.ToString();
+            formatString = formattedLine.ToString();
             // append an enter operation
             formatString += "\r\n";
 
@@ -475,19 +475,19 @@ namespace I2C_Adapter_V1.x
             return all_header;  
         }// end of function
 
-        private bool stringFormater_FullComma_NotUsed(string strInput) 
+        private bool stringFormatter_FullComma_NotUsed(string strInput) 
         {
             string[] strArray = System.Text.RegularExpressions.Regex.Split(strInput, "\r\n");
             string singleLine = strArray[0];
             return false;
         }
 
-        private bool stringFormater_CommaText_Short_NotUsed(string str1, out bool shortString ,out string dataBinary, out string dataASCII) 
+        private bool stringFormatter_CommaText_Short_NotUsed(string line, out bool shortString ,out string dataBinary, out string dataASCII) 
         {
-            sBstr1.Clear();
+            formattedLine.Clear();
             int lastIndex = 0;
             int currentIndex = 0;
-            int totalStringLength = str1.Length;
+            int totalStringLength = line.Length;
             string cellString = "";
             
             dataBinary = "";
@@ -496,20 +496,20 @@ namespace I2C_Adapter_V1.x
             shortString = false;
             
             // check for an empty line //
-            if (str1.Length == 0)   // handle the empty line feed condition first   
+            if (line.Length == 0)   // handle the empty line feed condition first   
             { return true; }     // don't process & go to the next line 
 
             // check for the right number of commas //    // count them using the split function
-            int commaCount = (str1.Split(',').Length - 1);
+            int commaCount = (line.Split(',').Length - 1);
             if (commaCount != 6)  // all of the Columns are not enabled (0-6 commas)
             { return false; }
 
             // check for starting comma //
-            if (str1[0] == ',')  // the message starts with a comma
+            if (line[0] == ',')  // the message starts with a comma
             { return false; }
 
             // check for ending comma //
-            if (str1[totalStringLength - 1] == ',')
+            if (line[totalStringLength - 1] == ',')
             { return false; }
 
             // get each cell from the line input //
@@ -517,16 +517,16 @@ namespace I2C_Adapter_V1.x
             for (int i = 1; i < 7; i++)
             {
                 cellString = "";
-                currentIndex = str1.IndexOf(",", lastIndex);           // 1st comma index
-                int nextIndex = str1.IndexOf(",", currentIndex + 1);   // 2nd comma index
+                currentIndex = line.IndexOf(",", lastIndex);           // 1st comma index
+                int nextIndex = line.IndexOf(",", currentIndex + 1);   // 2nd comma index
 
                 // Cell #1 is at the front of the string
                 if (i == 1)
                 {
                     lastIndex = 0;
-                    nextIndex = str1.IndexOf(",", lastIndex + 1);   // get the first inner comma index
+                    nextIndex = line.IndexOf(",", lastIndex + 1);   // get the first inner comma index
 
-                    cellString = str1.Substring(0, nextIndex);  // take from the whole string
+                    cellString = line.Substring(0, nextIndex);  // take from the whole string
 
                     
                     if (cellString != "" || cellString != " ") 
@@ -538,12 +538,12 @@ namespace I2C_Adapter_V1.x
 
                 else if (i == 5) 
                 {
-                    dataBinary = str1.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
+                    dataBinary = line.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
                 }
 
                 else if (i == 6)  // string end
                 {
-                    dataASCII = str1.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
+                    dataASCII = line.Substring(currentIndex + 1, nextIndex - (currentIndex + 1));
                     shortString = true;
                     return true;
                 }

@@ -9,7 +9,7 @@ namespace I2C_Adapter_V1.x
         {
             MessLog_Auto_RadioButton.Checked = Form1. MessLog_Auto_RadioButton_Fsave;
             MessLog_Scheduled_RadioButton.Checked = !Form1.MessLog_Auto_RadioButton_Fsave;
-            ScheduledInteval_Update();
+            ScheduledInterval_Update();
             MessLog_Hours_UpDown.Value = Form1.MessLog_Hours_UpDown_Fsave;
             MessLog_Minutes_UpDown.Value = Form1.MessLog_Minutes_UpDown_Fsave;
             MessLog_Seconds_UpDown.Value = Form1.MessLog_Seconds_UpDown_Fsave;
@@ -91,10 +91,10 @@ namespace I2C_Adapter_V1.x
 
         private void MessLog_Scheduled_RadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            ScheduledInteval_Update();
+            ScheduledInterval_Update();
         }
 
-        private void ScheduledInteval_Update()
+        private void ScheduledInterval_Update()
         {
             if (MessLog_Scheduled_RadioButton.Checked)
             {

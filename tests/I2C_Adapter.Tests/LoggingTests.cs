@@ -110,15 +110,15 @@ namespace I2C_Adapter.Tests
         }
 
         [Fact]
-        public void StringFormater_refuses_a_line_with_the_wrong_number_of_commas()
+        public void StringFormatter_refuses_a_line_with_the_wrong_number_of_commas()
         {
             object messageLogging = Activator.CreateInstance(typeof(Form1).Assembly.GetType("I2C_Adapter_V1.x.MessageLoggingClass"));
             foreach (bool columns in new[] { true, false })
             {
                 object[] args = { "1,02/01/2026 10:00:00 AM,1,a0,00,.\r\n", columns, true, true, true, true, true, true, true, null };
-                Assert.False((bool)Call(messageLogging, "stringFormater", args));
+                Assert.False((bool)Call(messageLogging, "stringFormatter", args));
                 args[0] = "1,02/01/2026 10:00:00 AM,1,a0,00,.,ACK\r\n";
-                Assert.True((bool)Call(messageLogging, "stringFormater", args));
+                Assert.True((bool)Call(messageLogging, "stringFormatter", args));
             }
         }
     }
